@@ -908,7 +908,7 @@ namespace EltaBex
             int typ;
             string tempAlias;
             string errMessage;
-            int res = commclcbu.GetVarProperty(varName, out typ, out defVal, out minVal, out maxVal, out alias);
+            int res = commclcbu.GetVarProperty(varName, out typ, out minVal, out maxVal, out defVal, out alias);
             if (res != SUCCESS)
             {
                 commclcbu.ErrorMessage(res, out errMessage);
