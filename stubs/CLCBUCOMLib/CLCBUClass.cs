@@ -194,6 +194,7 @@ namespace CLCBUCOMLib
 			linkOpen = false;
 			if (port == 0)
 				return SUCCESS;
+			Drive.Connect();
 			if (commMode == SYNQNET)
 			{
 				if (Drive.SynqNetNodes == 0 || synqController != 0)
@@ -336,6 +337,7 @@ namespace CLCBUCOMLib
 		{
 			lock (Sync)
 			{
+				Drive.Connect();
 				nodeCount = Drive.SynqNetNodes;
 				return SUCCESS;
 			}

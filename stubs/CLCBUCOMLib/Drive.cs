@@ -18,8 +18,8 @@ namespace CLCBUCOMLib
 	/// </summary>
 	internal static class Drive
 	{
-		public static readonly string ImagePath;
-		public static readonly bool Present;
+		public static string ImagePath;
+		public static bool Present;
 		public static int Port;
 		public static int SynqNetNodes;
 		/// <summary>
@@ -34,8 +34,8 @@ namespace CLCBUCOMLib
 		/// <summary>
 		/// Power-up values of the dynamic variables and NV values of the static ones, by index.
 		/// </summary>
-		static readonly double[] stored = VarTable.Defaults();
-		static readonly string[] storedText = new string[VarTable.All.Count];
+		static double[] stored;
+		static string[] storedText;
 		/// <summary>
 		/// SFD motor data rows: name, value, unit.
 		/// </summary>
@@ -52,12 +52,32 @@ namespace CLCBUCOMLib
 
 		static Drive()
 		{
-			ImagePath = Environment.GetEnvironmentVariable("S200_DRIVE");
-			if (string.IsNullOrEmpty(ImagePath))
-				ImagePath = Path.Combine(VarTable.Folder, "S200Drive.txt");
+			Connect();
+		}
+
+		/// <summary>
+		/// Connects to the drive whose image S200_DRIVE names. Called again when a link is opened,
+		/// it changes to another drive only when S200_DRIVE names another image.
+		/// </summary>
+		public static void Connect()
+		{
+			string path = Environment.GetEnvironmentVariable("S200_DRIVE");
+			if (string.IsNullOrEmpty(path))
+				path = Path.Combine(VarTable.Folder, "S200Drive.txt");
+			if (path == ImagePath)
+				return;
+			ImagePath = path;
+			Port = 0;
+			SynqNetNodes = 0;
+			stored = VarTable.Defaults();
+			storedText = new string[VarTable.All.Count];
 			foreach (Var v in VarTable.All)
 				if (v.IsText)
 					storedText[v.Index] = "";
+			motor.Clear();
+			Array.Clear(faults, 0, faults.Length);
+			flash = null;
+			flashName = null;
 			Present = File.Exists(ImagePath);
 			if (Present)
 				Load();
