@@ -245,6 +245,10 @@ namespace EltaBex
 
 		private void MainForm_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
+			// This handler releases the port and closes the motor databases, so the window must
+			// close as well, even when an empty text box's Validating handler cancelled the close.
+			e.Cancel = false;
+
 			Microsoft.Win32.RegistryKey CLCBU_key; //Holds the CLCBU key
 			Microsoft.Win32.RegistryKey SOFTWARE_key;
 			Microsoft.Win32.RegistryKey DMTECH_key;  // Holds the Taldarel Motion key
