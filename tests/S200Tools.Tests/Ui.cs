@@ -20,6 +20,9 @@ namespace EltaBex.Tests
 		/// <summary>Text of each message box (or caption of each other dialog) answered, in order.</summary>
 		public readonly List<string> Texts = new List<string>();
 
+		/// <summary>The file a file dialog is answered with; null cancels it.</summary>
+		public string FileName;
+
 		/// <summary>Decides the answer to a modal window; by default a message box's first button
 		/// (OK or Yes), and OK for a dialog.</summary>
 		public Func<Form, string, DialogResult> Reply = (form, text) => FirstButton(form);
@@ -40,8 +43,25 @@ namespace EltaBex.Tests
 				FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 				string said = text != null ? (string)text.GetValue(form) : form.Text;
 				Texts.Add(said);
-				form.DialogResult = Reply(form, said);
+				if (form.GetType().Name == "DialogForm")
+					AnswerFileDialog(form);
+				else
+					form.DialogResult = Reply(form, said);
 			}
+		}
+
+		/// <summary>
+		/// Types FileName into Mono's file dialog and presses its Open or Save button.
+		/// </summary>
+		void AnswerFileDialog(Form form)
+		{
+			if (FileName == null)
+			{
+				form.DialogResult = DialogResult.Cancel;
+				return;
+			}
+			form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = FileName;
+			form.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
 		}
 
 		public static DialogResult FirstButton(Form form)
