@@ -596,7 +596,11 @@ namespace EltaBex
 
 			try
 			{
-				Process.Start(strFileName);
+				// Mono starts no viewer for a document itself, so on Unix xdg-open is asked to.
+				if (Environment.OSVersion.Platform == PlatformID.Unix && File.Exists(strFileName))
+					Process.Start("xdg-open", "\"" + strFileName + "\"");
+				else
+					Process.Start(strFileName);
 			}
 			catch (Exception x)
 			{
