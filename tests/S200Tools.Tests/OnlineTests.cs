@@ -20,11 +20,14 @@ namespace EltaBex.Tests
 		{
 			using (Session s = new Session())
 			{
+				// On COM2 no drive answers: the drive goes offline (J4) and stays so.
 				StatusBar bar = s.Get<StatusBar>("stbarMain");
 				s.Dialogs.Reply = Steps<frmComm>(f => { Pick(f, "cmbPort", "COM2"); Click(f, "btnOK"); });
 				s.Get<MenuItem>("mnuCommunication").PerformClick();
 				s.Pump(() => s.Node("Online").Nodes.Count == 0);
 				Assert.Equal("No Communication", bar.Panels[0].Text);
+				s.Wait(2600);
+				Assert.Empty(s.Node("Online").Nodes);
 
 				s.Dialogs.Reply = Steps<frmComm>(f => { Pick(f, "cmbPort", "COM1"); Click(f, "btnTest"); }, f => Click(f, "btnOK"));
 				s.Get<MenuItem>("mnuCommunication").PerformClick();
@@ -63,7 +66,7 @@ namespace EltaBex.Tests
 					Commit(box, 1);
 					Assert.Equal("No Communication", bar.Panels[0].Text);
 					Assert.Empty(s.Node("Online").Nodes);
-					s.Wait(1500);
+					s.Wait(2600);
 					Assert.Empty(s.Node("Online").Nodes);
 					Commit(box, 0);
 					s.Pump(() => s.Node(@"Online\SYNQNET v4 NODE 0\S2-10A") != null);
