@@ -421,12 +421,26 @@ namespace EltaBex
 		}
 
 
+		/// <summary>
+		/// DoFlash runs on a worker thread, so its updates of the dialog's controls run on the
+		/// dialog's own thread.
+		/// </summary>
+		private void AppendStatus(string text)
+		{
+			Invoke(new MethodInvoker(delegate { StatusTextBox.AppendText(text); }));
+		}
+
+		private void SetProgress(int value)
+		{
+			Invoke(new MethodInvoker(delegate { ProcessProgress.Value = value; }));
+		}
+
 		private int DoVerify()
 		{
 			int stat = 2;
 			CLCBUClass clclib = new CLCBUClass();
-			ProcessProgress.Value = 0;
-			StatusTextBox.AppendText("Verify Flash start.\n");
+			SetProgress(0);
+			AppendStatus("Verify Flash start.\n");
 
 			// The form handle is passed along with the mode; WndProc handles WM_USER_ISP_PROGRESS
 			// messages for the progress bar.
@@ -437,11 +451,11 @@ namespace EltaBex
 
 			if (stat == SUCCESS)
 			{
-				StatusTextBox.AppendText("Verify Flash succeeded.\n");
+				AppendStatus("Verify Flash succeeded.\n");
 			}
 			else
 			{
-				StatusTextBox.AppendText("Verify Flash failed. (" + GetErrorString(stat) + ")\n");
+				AppendStatus("Verify Flash failed. (" + GetErrorString(stat) + ")\n");
 			}
 			return stat;
 		}
@@ -451,8 +465,8 @@ namespace EltaBex
 			CLCBUClass clclib = new CLCBUClass();
 			int stat = 2;
 			
-			ProcessProgress.Value = 0;
-			StatusTextBox.AppendText("Program Flash start.\n");
+			SetProgress(0);
+			AppendStatus("Program Flash start.\n");
 
 			if(!Isi00Format)
 				stat = clclib.HandleISCFile(szISPFileName,DOPROGRAM, this.Handle.ToInt64());
@@ -461,15 +475,15 @@ namespace EltaBex
 
 			if (stat == SUCCESS)
 			{
-				StatusTextBox.AppendText("Program Flash succeeded.\n");
+				AppendStatus("Program Flash succeeded.\n");
 			}
 			else if (stat == E_FILE_FORMAT)
 			{
-				StatusTextBox.AppendText("Wrong format detected, download aborted.\n");
+				AppendStatus("Wrong format detected, download aborted.\n");
 			}
 			else
 			{
-				StatusTextBox.AppendText("Program Flash failed. (" + GetErrorString(stat) + ")\n");
+				AppendStatus("Program Flash failed. (" + GetErrorString(stat) + ")\n");
 			}
 			return stat;
 		}
@@ -480,23 +494,23 @@ namespace EltaBex
 			int stat = 2;
 			string str = "";
 
-			ProcessProgress.Value = 0;
-			StatusTextBox.AppendText("Update control logic start.\n");
+			SetProgress(0);
+			AppendStatus("Update control logic start.\n");
      
 			stat = 2;
 			stat = clclib.ConfigFlash();
 			if (stat == SUCCESS)
-				StatusTextBox.AppendText("Update control logic succeeded.\n");
+				AppendStatus("Update control logic succeeded.\n");
 			else
-				StatusTextBox.AppendText("Update control logic failed. (" + GetErrorString(stat) + ")\n");
+				AppendStatus("Update control logic failed. (" + GetErrorString(stat) + ")\n");
 
-			ProcessProgress.Value = ProcessProgress.Maximum;
+			SetProgress(ProcessProgress.Maximum);
 
 			if (stat == SUCCESS)
 			{
 				System.Threading.Thread.Sleep(2000);
-				ProcessProgress.Value = 0;
-				StatusTextBox.AppendText("Version check start.\n");
+				SetProgress(0);
+				AppendStatus("Version check start.\n");
 				int mode;
 				// Reconnects with the port settings saved at construction, so the drive can be
 				// read again after the logic update.
@@ -509,13 +523,13 @@ namespace EltaBex
 				}
 				if (stat == SUCCESS)
 				{
-					lblVerLW.Text = "Current VerLW: " + str;
+					Invoke(new MethodInvoker(delegate { lblVerLW.Text = "Current VerLW: " + str; }));
 					try
 					{
 						string verIsc = System.IO.Path.GetFileNameWithoutExtension( txtISPFileName.Text );
 						if (!IsVersionsEqual(verIsc, str))
 						{
-							StatusTextBox.AppendText("VerLW does not match version of file name. VerLW: " + 
+							AppendStatus("VerLW does not match version of file name. VerLW: " + 
 								str + ", but file name version: " + verIsc + "\n");
 							// A mismatch fails the step only for non-in-house use. In-house, it is
 							// logged and stat stays SUCCESS.
@@ -524,21 +538,21 @@ namespace EltaBex
 					}
 					catch (System.Exception )
 					{
-						StatusTextBox.AppendText("Unable to find version number in file name\n");
+						AppendStatus("Unable to find version number in file name\n");
 						if (!inhouse) stat = E_CONFIG;
 					}
 
 				}
 				if (stat == SUCCESS)
-					StatusTextBox.AppendText("Version check succeeded.\n");
+					AppendStatus("Version check succeeded.\n");
 				else
 				{
 					// Prints the raw code, not GetErrorString, so a failure here shows only the
 					// number.
 					string S = stat.ToString();
-					StatusTextBox.AppendText("Version check failed. (" + S + ")\n");
+					AppendStatus("Version check failed. (" + S + ")\n");
 				}
-				ProcessProgress.Value = ProcessProgress.Maximum;
+				SetProgress(ProcessProgress.Maximum);
 			}
 			return stat;
 		}
@@ -609,7 +623,7 @@ namespace EltaBex
 					ProcessProgress.Maximum = m.LParam.ToInt32();
 					ProcessProgress.Value = m.WParam.ToInt32();
 					MethodInvoker theDelegate = new MethodInvoker(ShowProgress);
-					theDelegate.BeginInvoke(null,null);
+					BeginInvoke(theDelegate);
 					break;
 			}
 			base.WndProc(ref m);
@@ -641,7 +655,7 @@ namespace EltaBex
 
 		private void MessageShow(string str)
 		{
-			MessageBox.Show(this, str);
+			Invoke(new MethodInvoker(delegate { MessageBox.Show(this, str); }));
 		}
 
 		private void EnableForm(object o, EventArgs e)
