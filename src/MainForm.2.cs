@@ -450,7 +450,7 @@ namespace EltaBex
 				{
 					Ver1 = ".0" + verSplit[1];
 				}
-				string Build = "." + verSplit[3];
+				string Build = "." + verSplit[2];
 
 				switch (verSplit[2].Length)
 				{
