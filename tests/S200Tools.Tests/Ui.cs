@@ -27,6 +27,17 @@ namespace EltaBex.Tests
 		/// (OK or Yes), and OK for a dialog.</summary>
 		public Func<Form, string, DialogResult> Reply = (form, text) => FirstButton(form);
 
+		/// <summary>
+		/// Mono's file dialog opens in the folder it used last, which Mono keeps in its settings,
+		/// or on the desktop when that folder is gone (a Session removes its folder); with no
+		/// desktop folder either, it refuses every file it is given. The temporary folder serves
+		/// as the desktop.
+		/// </summary>
+		static DialogCloser()
+		{
+			Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", System.IO.Path.GetTempPath());
+		}
+
 		public DialogCloser()
 		{
 			timer.Interval = 50;
@@ -62,6 +73,54 @@ namespace EltaBex.Tests
 			}
 			form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = FileName;
 			form.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+		}
+
+		/// <summary>
+		/// Calls open, which shows a modal window of type T, and works that window with steps on the
+		/// UI thread once it shows (after the closer's tick, so that the closer answers the windows
+		/// the steps open), then closes it unless the steps did. Other windows are answered as
+		/// Reply says. An exception in the steps is thrown here once the window has closed.
+		/// </summary>
+		public void Work<T>(Action open, Action<T> steps) where T : Form
+		{
+			Func<Form, string, DialogResult> reply = Reply;
+			T worked = null;
+			Exception failed = null;
+			Reply = (form, text) =>
+			{
+				if (form != worked && (worked != null || !(form is T)))
+					return reply(form, text);
+				if (worked == null)
+				{
+					worked = (T)form;
+					form.BeginInvoke(new MethodInvoker(delegate
+					{
+						try
+						{
+							steps(worked);
+						}
+						catch (Exception e)
+						{
+							failed = e;
+						}
+						if (worked.Visible)
+							worked.Close();
+					}));
+				}
+				return DialogResult.None;
+			};
+			try
+			{
+				open();
+			}
+			finally
+			{
+				Reply = reply;
+			}
+			if (worked == null)
+				throw new InvalidOperationException("No " + typeof(T).Name + " was shown; messages: " + string.Join(" | ", Texts));
+			if (failed != null)
+				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failed).Throw();
 		}
 
 		public static DialogResult FirstButton(Form form)
