@@ -286,13 +286,32 @@ namespace EltaBex.Tests
 			Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(program), "S200Help.chm")));
 			using (Session s = new Session("none", online: false))
 			{
-				// Under the test runner the program is the runner, and no help file lies beside it.
+				// Under the test runner the program is the runner: the help file is put beside it,
+				// and a viewer on PATH records the files it is asked to open.
 				string help = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "S200Help.chm");
-				s.Get<MenuItem>("mnuContents").PerformClick();
-				ToolBar toolbar = s.Get<ToolBar>("tlbarMain");
-				typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)
-					.Invoke(toolbar, new object[] { new ToolBarButtonClickEventArgs(s.Get<ToolBarButton>("tbbtnHelp")) });
-				Assert.Equal(new[] { "Cannot find the file: " + help, "Cannot find the file: " + help }, s.Dialogs.Texts);
+				string opened = Path.Combine(s.Folder, "opened.txt");
+				File.WriteAllText(Path.Combine(s.Folder, "xdg-open"), "#!/bin/sh\necho \"$1\" >> " + opened + "\n");
+				System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(s.Folder, "xdg-open")).WaitForExit();
+				string path = Environment.GetEnvironmentVariable("PATH");
+				Environment.SetEnvironmentVariable("PATH", s.Folder + ":" + path);
+				File.Copy(Path.Combine(Path.GetDirectoryName(program), "S200Help.chm"), help, true);
+				try
+				{
+					s.Get<MenuItem>("mnuContents").PerformClick();
+					ToolBar toolbar = s.Get<ToolBar>("tlbarMain");
+					typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)
+						.Invoke(toolbar, new object[] { new ToolBarButtonClickEventArgs(s.Get<ToolBarButton>("tbbtnHelp")) });
+					s.Pump(() => File.Exists(opened) && File.ReadAllLines(opened).Length == 2);
+					Assert.Equal(new[] { help, help }, File.ReadAllLines(opened));
+					File.Delete(help);
+					s.Get<MenuItem>("mnuContents").PerformClick();
+					Assert.Equal(new[] { "Cannot find the file: " + help }, s.Dialogs.Texts);
+				}
+				finally
+				{
+					Environment.SetEnvironmentVariable("PATH", path);
+					File.Delete(help);
+				}
 			}
 		}
 
