@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static EltaBex.Tests.DialogCloser;
 
 namespace EltaBex.Tests
 {
@@ -11,19 +12,6 @@ namespace EltaBex.Tests
 	/// </summary>
 	public class DialogTests
 	{
-		/// <summary>
-		/// The control of that name on a dialog.
-		/// </summary>
-		static T Find<T>(Form form, string name) where T : Control
-		{
-			return (T)form.Controls.Find(name, true).Single();
-		}
-
-		static void Click(Form form, string button)
-		{
-			Find<Button>(form, button).PerformClick();
-		}
-
 		/// <summary>
 		/// Chooses a menu item as a user does; it must be enabled.
 		/// </summary>

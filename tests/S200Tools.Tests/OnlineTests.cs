@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Mono.Data.Sqlite;
 using Xunit;
+using static EltaBex.Tests.DialogCloser;
 
 namespace EltaBex.Tests
 {
@@ -22,15 +23,15 @@ namespace EltaBex.Tests
 			{
 				// On COM2 no drive answers: the drive goes offline (J4) and stays so.
 				StatusBar bar = s.Get<StatusBar>("stbarMain");
-				s.Dialogs.Reply = Steps<frmComm>(f => { Pick(f, "cmbPort", "COM2"); Click(f, "btnOK"); });
-				s.Get<MenuItem>("mnuCommunication").PerformClick();
+				s.Dialogs.Work<frmComm>(() => s.Get<MenuItem>("mnuCommunication").PerformClick(),
+					f => { Pick(f, "cmbPort", "COM2"); Click(f, "btnOK"); });
 				s.Pump(() => s.Node("Online").Nodes.Count == 0);
 				Assert.Equal("No Communication", bar.Panels[0].Text);
 				s.Wait(2600);
 				Assert.Empty(s.Node("Online").Nodes);
 
-				s.Dialogs.Reply = Steps<frmComm>(f => { Pick(f, "cmbPort", "COM1"); Click(f, "btnTest"); }, f => Click(f, "btnOK"));
-				s.Get<MenuItem>("mnuCommunication").PerformClick();
+				s.Dialogs.Work<frmComm>(() => s.Get<MenuItem>("mnuCommunication").PerformClick(),
+					f => { Pick(f, "cmbPort", "COM1"); Click(f, "btnTest"); Click(f, "btnOK"); });
 				Assert.Contains("Currently connected with a S200 Drive (Base Unit)", s.Dialogs.Texts);
 				s.Pump(() => s.Node(@"Online\COM1\S2-10A") != null);
 			}
@@ -41,11 +42,15 @@ namespace EltaBex.Tests
 		{
 			using (Session s = new Session(serial: false))
 			{
-				s.Dialogs.Reply = Steps<frmComm>(
-					f => { ((CheckBox)Find(f, "useIP")).Checked = true; Find(f, "serverIP").Text = "192.0.2.7"; Click(f, "btnTest"); },
-					f => { Find(f, "serverIP").Text = "127.0.0.1"; Click(f, "btnTest"); },
-					f => Click(f, "btnCancel"));
-				s.Get<MenuItem>("mnuCommunication").PerformClick();
+				s.Dialogs.Work<frmComm>(() => s.Get<MenuItem>("mnuCommunication").PerformClick(), f =>
+				{
+					Find<CheckBox>(f, "useIP").Checked = true;
+					Find<TextBox>(f, "serverIP").Text = "192.0.2.7";
+					Click(f, "btnTest");
+					Find<TextBox>(f, "serverIP").Text = "127.0.0.1";
+					Click(f, "btnTest");
+					Click(f, "btnCancel");
+				});
 
 				Assert.Contains("No Connection. \r\n\r\n0x2751\r\nHost 192.0.2.7 is unreachable", s.Dialogs.Texts);
 				Assert.Contains("Currently connected with a S200 Drive (SynqNet v4 Unit)", s.Dialogs.Texts);
@@ -374,8 +379,8 @@ namespace EltaBex.Tests
 		static void ChangeKvi(Session s, string value)
 		{
 			Assert.Equal("Change", s.Get<Button>("btnVar1").Text);
-			s.Dialogs.Reply = Steps<frmVarEdit>(f => { Find(f, "txtValue").Text = value; Click(f, "btnOK"); });
-			s.Get<Button>("btnVar1").PerformClick();
+			s.Dialogs.Work<frmVarEdit>(() => s.Get<Button>("btnVar1").PerformClick(),
+				f => { Find<TextBox>(f, "txtValue").Text = value; Click(f, "btnOK"); });
 		}
 
 		/// <summary>
@@ -419,42 +424,9 @@ namespace EltaBex.Tests
 			return rows;
 		}
 
-		/// <summary>
-		/// A DialogCloser reply that works a dialog of type T one step per answer. Each step runs
-		/// on the dialog's message loop after the answer, so it may open message boxes, which the
-		/// closer answers; the last step closes the dialog. Other windows get their first button.
-		/// </summary>
-		static Func<Form, string, DialogResult> Steps<T>(params Action<T>[] steps) where T : Form
-		{
-			int next = 0;
-			bool busy = false;
-			return (form, text) =>
-			{
-				if (!(form is T))
-					return DialogCloser.FirstButton(form);
-				if (!busy && next < steps.Length)
-				{
-					Action<T> step = steps[next++];
-					busy = true;
-					form.BeginInvoke((MethodInvoker)delegate { step((T)form); busy = false; });
-				}
-				return DialogResult.None;
-			};
-		}
-
-		static Control Find(Form form, string name)
-		{
-			return form.Controls.Find(name, true).Single();
-		}
-
-		static void Click(Form form, string button)
-		{
-			((Button)Find(form, button)).PerformClick();
-		}
-
 		static void Pick(Form form, string combo, string item)
 		{
-			((ComboBox)Find(form, combo)).SelectedItem = item;
+			Find<ComboBox>(form, combo).SelectedItem = item;
 		}
 
 		/// <summary>

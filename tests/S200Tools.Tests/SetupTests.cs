@@ -190,7 +190,7 @@ namespace EltaBex.Tests
 				Setup(s, @"Offline\Node1\untitled.S2C");
 				Type(s, "txtKVI", "7");
 				string file = Path.Combine(s.Folder, "saved.S2C");
-				Answer(s, file);
+				s.Dialogs.FileName = file;
 				s.Call("mnuSave_Click");
 				string[] lines = File.ReadAllLines(file);
 				Assert.Contains("Model 2", lines);
@@ -208,7 +208,7 @@ namespace EltaBex.Tests
 				Type(s, "txtKVI", "6.5");
 				s.Select(s.Drive);
 				string file = Path.Combine(s.Folder, "drive.S2C");
-				Answer(s, file);
+				s.Dialogs.FileName = file;
 				s.Call("mnuSaveAs_Click");
 				string[] lines = File.ReadAllLines(file);
 				Assert.Equal("FileVersion 4", lines[1]);
@@ -298,7 +298,7 @@ namespace EltaBex.Tests
 				Type(s, "txtKVP", "0.125");
 				Type(s, "txtGearIn", "-3");
 				string file = Path.Combine(s.Folder, "trip.S2C");
-				Answer(s, file);
+				s.Dialogs.FileName = file;
 				s.Call("mnuSave_Click");
 
 				Open(s, file);
@@ -500,20 +500,8 @@ namespace EltaBex.Tests
 		/// </summary>
 		static void Open(Session s, string file)
 		{
-			Answer(s, file);
-			s.Call("mnuOpen_Click");
-		}
-
-		/// <summary>
-		/// Answers the next file dialog with that file. The dialogs open in its folder, as after a
-		/// user's earlier visit there: Mono's dialog, when its last folder is gone, shows a message
-		/// from inside DialogCloser's answer, which then waits for ever.
-		/// </summary>
-		static void Answer(Session s, string file)
-		{
 			s.Dialogs.FileName = file;
-			s.Get<FileDialog>("openFileDlg").InitialDirectory = Path.GetDirectoryName(file);
-			s.Get<FileDialog>("saveFileDlg").InitialDirectory = Path.GetDirectoryName(file);
+			s.Call("mnuOpen_Click");
 		}
 
 		/// <summary>

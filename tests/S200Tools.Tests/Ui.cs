@@ -123,6 +123,19 @@ namespace EltaBex.Tests
 				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failed).Throw();
 		}
 
+		/// <summary>
+		/// The control of that name on a dialog.
+		/// </summary>
+		public static T Find<T>(Form form, string name) where T : Control
+		{
+			return (T)form.Controls.Find(name, true).Single();
+		}
+
+		public static void Click(Form form, string button)
+		{
+			Find<Button>(form, button).PerformClick();
+		}
+
 		public static DialogResult FirstButton(Form form)
 		{
 			FieldInfo buttons = form.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance);
