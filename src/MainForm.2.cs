@@ -839,8 +839,10 @@ namespace EltaBex
 				fltRstMode[i - 1] = true;
 				posErrorMax[i - 1] = true;
 				inputPols[i - 1] = true;
+				bFileBIQCoefs[i - 1] = false;
 
 				cmbSynqNet.SelectedIndex = g.cmbSynqNet.SelectedIndex;
+				commclcbu.SetDriveType(g.cmbSynqNet.SelectedIndex + 1);
 
 				commclcbu.SetParamsArray();
 			}

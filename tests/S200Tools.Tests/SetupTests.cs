@@ -153,12 +153,18 @@ namespace EltaBex.Tests
 		{
 			using (Session s = new Session("none", online: false))
 			{
+				Open(s, S2C(s, "biquad.S2C", 3, "BQ0K1 417"));
+				s.Call("mnuClose_Click");
 				New(s, "S2-30A", 1);
 				Assert.Contains("New Drive Setup", s.Dialogs.Texts);
 				Setup(s, @"Offline\Node1\untitled.S2C");
 				Assert.Equal("S2-30A", Text(s, "cmbModel"));
 				Assert.Equal("SynqNet Drive (-SQS)", Text(s, "cmbSynqNet"));
 				Assert.True(s.Get<Button>("btnDownloadDrive").Visible);
+				Assert.DoesNotContain(s.Get<TabPage>("tabBiqCoeff"), s.Get<TabControl>("tbcConfigure").TabPages.Cast<TabPage>());
+				New(s, "S2-30A", 1);
+				Setup(s, @"Offline\Node2\untitled.S2C");
+				Assert.Equal("SynqNet Drive (-SQS)", Text(s, "cmbSynqNet"));
 			}
 		}
 
