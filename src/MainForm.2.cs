@@ -983,6 +983,7 @@ namespace EltaBex
 				else
 					MessageBox.Show( string.Format( "Failed to open file (Error code: {0})", errcode ), "S200Tools",
 						MessageBoxButtons.OK, MessageBoxIcon.Information);
+				offnodes[i - 1] = false;
 				return;
 		    }
 

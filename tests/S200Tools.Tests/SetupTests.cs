@@ -184,6 +184,8 @@ namespace EltaBex.Tests
 				Open(s, S2C(s, "bad.S2C", 3, "Model 2", "KVI 9", "KVP fast", "KIP 100"));
 				Assert.Equal("Failed to open file. \nCheck the line: KVP fast", s.Dialogs.Texts.Last());
 				Assert.Null(s.Node(@"Offline\Node2"));
+				New(s, "S2-06A", 0);
+				Assert.NotNull(s.Node(@"Offline\Node2"));
 			}
 		}
 
