@@ -817,9 +817,9 @@ namespace EltaBex
 			if (g.Result == 1)
 			{
 				int save = CurrentObject;
-				// Object 5 is selected while the model table is written, and the previous
+				// The new node is selected while the model table is written, and the previous
 				// selection is restored afterwards.
-				CurrentObject = 5;
+				CurrentObject = i - 1;
 				rdiCurrent.Checked = true;
 				commclcbu.SetSetupS21(1);
 				WriteTabCmbbox(g.cmbModel);
@@ -1066,9 +1066,9 @@ namespace EltaBex
 					MessageBox.Show("System Error");
 				}
 			}
-			// The counter is decremented even when no node matched, so a failed match leaves
-			// offnode one lower than the number of tree nodes.
-			offnode--;
+			// The loop leaves early, with i below offnode, only after removing a node.
+			if (i < offnode)
+				offnode--;
 		}
 
 		private void mnuSave_Click(object sender, System.EventArgs e)
@@ -1162,10 +1162,10 @@ namespace EltaBex
 					{
 						commclcbu.ErrorMessage(errcode, out errmsg);
 						MessageBox.Show(errmsg);
+						return;
 					}
+					nodesave[CurrentObject] = true;
 				}
-				// The file is marked saved even when the write failed or the dialog was cancelled.
-				nodesave[CurrentObject] = true;
 
 			}
 			else

@@ -233,8 +233,8 @@ namespace EltaBex.Tests
 			using (Session s = new Session("none", online: false))
 			{
 				string file = S2C(s, "a.S2C", 3, "Model 3", "KVI 9");
-				Open(s, file);
-				Open(s, file);
+				for (int n = 0; n < 6; n++)
+					Open(s, file);
 				Setup(s, @"Offline\Node1\" + file);
 				Type(s, "txtKVI", "8");
 				s.Dialogs.Reply = (form, text) => DialogResult.No;
@@ -243,10 +243,19 @@ namespace EltaBex.Tests
 				Assert.Null(s.Node(@"Offline\Node1"));
 				Assert.Contains("KVI 9", File.ReadAllLines(file));
 
-				Setup(s, @"Offline\Node2\" + file);
+				New(s, "S2-06A", 0);
+				s.Dialogs.FileName = null;
+				s.Call("mnuSave_Click");
 				s.Call("mnuClose_Click");
-				Assert.Single(Said(s));
-				Assert.Null(s.Node(@"Offline\Node2"));
+				Assert.Equal(2, Said(s).Length);
+
+				Setup(s, @"Offline\Node6\" + file);
+				s.Call("mnuClose_Click");
+				Assert.Equal(2, Said(s).Length);
+				Assert.Null(s.Node(@"Offline\Node6"));
+				s.Call("mnuClose_Click");
+				New(s, "S2-06A", 0);
+				Assert.NotNull(s.Node(@"Offline\Node1\untitled.S2C"));
 			}
 		}
 
@@ -434,11 +443,11 @@ namespace EltaBex.Tests
 		}
 
 		/// <summary>
-		/// What the message boxes said (leaving out the captions of the file dialogs).
+		/// What the message boxes said (leaving out the captions of the file dialogs and of New's dialog).
 		/// </summary>
 		static string[] Said(Session s)
 		{
-			return s.Dialogs.Texts.Where(t => t != "Open" && t != "Save As").ToArray();
+			return s.Dialogs.Texts.Where(t => t != "Open" && t != "Save As" && t != "New Drive Setup").ToArray();
 		}
 
 		static string[] Biquad1(Session s)
