@@ -839,6 +839,7 @@ namespace EltaBex
             else
             {
                 logicVer = logicalVersion[node - 1];
+                ShowNVList(CurrentObject + 1, 0, logicVer);
                 double FilterType;
                 res = commclcbu.GetVariable("FilterType", out FilterType);
                 if (res != SUCCESS)

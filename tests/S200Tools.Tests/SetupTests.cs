@@ -327,7 +327,7 @@ namespace EltaBex.Tests
 		[Fact]
 		public void NodeSelection_EachTreeEntryShowsItsOwnValues()
 		{
-			using (Session s = new Session())
+			using (Session s = new Session(serial: false))
 			{
 				string a = S2C(s, "a.S2C", 3, "Model 2", "DPoles 6", "KVI 9");
 				string b = S2C(s, "b.S2C", 4, "Model 4", "DPoles 10", "KVI 11");
@@ -346,6 +346,8 @@ namespace EltaBex.Tests
 					Setup(s, node[0]);
 					Assert.Equal(node.Skip(1), new[] { Text(s, "cmbModel"), Text(s, "cmbDPoles"), Text(s, "txtKVI") });
 					Assert.Equal(node[0] != s.Drive, s.Get<Button>("btnDownloadDrive").Visible);
+					for (int g = 1; g <= 4; g++)
+						Assert.Equal(Text(s, "txtSetup" + g + "N").Split('\n').Length, Text(s, "txtSetup" + g + "V").Split('\n').Length);
 				}
 				Assert.Empty(Said(s));
 			}
