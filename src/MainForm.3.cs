@@ -834,6 +834,7 @@ namespace EltaBex
                         filterModeSelect = 1;
                     else if (FilterType != 2)
                         MessageBox.Show("Incorrect FilterType. Set to BIQ enabled");
+                    filterModeSelectLast = filterModeSelect;
                 }
             }
             else

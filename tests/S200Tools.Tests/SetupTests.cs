@@ -327,10 +327,10 @@ namespace EltaBex.Tests
 		[Fact]
 		public void NodeSelection_EachTreeEntryShowsItsOwnValues()
 		{
-			using (Session s = new Session(serial: false))
+			using (Session s = new Session("Status.Enabled=1", serial: false))
 			{
 				string a = S2C(s, "a.S2C", 3, "Model 2", "DPoles 6", "KVI 9");
-				string b = S2C(s, "b.S2C", 4, "Model 4", "DPoles 10", "KVI 11");
+				string b = S2C(s, "b.S2C", 4, "Model 4", "DPoles 10", "KVI 11", "FilterType 2");
 				Open(s, a);
 				Open(s, b);
 				string[][] shown =
