@@ -840,8 +840,8 @@ namespace EltaBex
 
         /// <summary>
         /// The switch casts the selected index straight to BandPassEnum, so the order of the
-        /// dropdown items must match the enum values. Every case makes the raw B and K boxes
-        /// read-only.
+        /// dropdown items must match the enum values. Every case but the raw one makes the raw B
+        /// and K boxes read-only.
         /// </summary>
         private void DropDownBQType_SelectedIndexChanged(object sender, System.EventArgs e)
         {
@@ -940,7 +940,7 @@ namespace EltaBex
                     txtBQParam3.Text = "N/A";       
                     txtBQParam4.Text = "N/A";       
 
-                    ToggleRawBQ(true);
+                    ToggleRawBQ(false);
                     
                     break;
 

@@ -120,6 +120,14 @@ namespace EltaBex.Tests
 					double shown = double.Parse(Text(s, "txtBQParam" + (i + 1))), wanted = double.Parse(design[i]);
 					Assert.True(Math.Abs(shown - wanted) < wanted * 0.01, design[i] + " shows as " + shown);
 				}
+				s.Get<ComboBox>("DropDownBQType").SelectedIndex = 4;
+				TextBox k1 = s.Get<TextBox>("txtBQ1K1");
+				Assert.False(k1.ReadOnly);
+				s.Call("txtBIQ_Enter", k1, EventArgs.Empty);
+				k1.Text = "300";
+				s.Call("txtBIQ_KeyUp", k1, new KeyEventArgs(Keys.Enter));
+				s.Call("btnRefreshAll_Click");
+				Assert.Equal("300", k1.Text);
 				Assert.Empty(s.Dialogs.Texts);
 			}
 		}
