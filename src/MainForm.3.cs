@@ -834,11 +834,13 @@ namespace EltaBex
                         filterModeSelect = 1;
                     else if (FilterType != 2)
                         MessageBox.Show("Incorrect FilterType. Set to BIQ enabled");
+                    filterModeSelectLast = filterModeSelect;
                 }
             }
             else
             {
                 logicVer = logicalVersion[node - 1];
+                ShowNVList(CurrentObject + 1, 0, logicVer);
                 double FilterType;
                 res = commclcbu.GetVariable("FilterType", out FilterType);
                 if (res != SUCCESS)

@@ -120,6 +120,14 @@ namespace EltaBex.Tests
 					double shown = double.Parse(Text(s, "txtBQParam" + (i + 1))), wanted = double.Parse(design[i]);
 					Assert.True(Math.Abs(shown - wanted) < wanted * 0.01, design[i] + " shows as " + shown);
 				}
+				s.Get<ComboBox>("DropDownBQType").SelectedIndex = 4;
+				TextBox k1 = s.Get<TextBox>("txtBQ1K1");
+				Assert.False(k1.ReadOnly);
+				s.Call("txtBIQ_Enter", k1, EventArgs.Empty);
+				k1.Text = "300";
+				s.Call("txtBIQ_KeyUp", k1, new KeyEventArgs(Keys.Enter));
+				s.Call("btnRefreshAll_Click");
+				Assert.Equal("300", k1.Text);
 				Assert.Empty(s.Dialogs.Texts);
 			}
 		}
@@ -344,10 +352,10 @@ namespace EltaBex.Tests
 		[Fact]
 		public void NodeSelection_EachTreeEntryShowsItsOwnValues()
 		{
-			using (Session s = new Session())
+			using (Session s = new Session("Status.Enabled=1", serial: false))
 			{
 				string a = S2C(s, "a.S2C", 3, "Model 2", "DPoles 6", "KVI 9");
-				string b = S2C(s, "b.S2C", 4, "Model 4", "DPoles 10", "KVI 11");
+				string b = S2C(s, "b.S2C", 4, "Model 4", "DPoles 10", "KVI 11", "FilterType 2");
 				Open(s, a);
 				Open(s, b);
 				string[][] shown =
@@ -363,6 +371,8 @@ namespace EltaBex.Tests
 					Setup(s, node[0]);
 					Assert.Equal(node.Skip(1), new[] { Text(s, "cmbModel"), Text(s, "cmbDPoles"), Text(s, "txtKVI") });
 					Assert.Equal(node[0] != s.Drive, s.Get<Button>("btnDownloadDrive").Visible);
+					for (int g = 1; g <= 4; g++)
+						Assert.Equal(Text(s, "txtSetup" + g + "N").Split('\n').Length, Text(s, "txtSetup" + g + "V").Split('\n').Length);
 				}
 				Assert.Empty(Said(s));
 			}
