@@ -149,8 +149,11 @@ namespace EltaBex
 					break;
 
 				case 2:
-					// The saved node index must be less than the number of nodes added above, or
-					// the assignment throws.
+					// A saved node beyond the nodes added above falls back to node 0.
+					if (cmbToolbarSynqNetNode.Items.Count <= SynqNode)
+					{
+						SynqNode = 0;
+					}
 					cmbToolbarSynqNetNode.SelectedIndex = SynqNode;
 
 					cmbToolbarSynqNetNode.Visible = true;
