@@ -443,7 +443,7 @@ namespace EltaBex
 
 					// Check if the drive's program has an equivalent version, otherwise ask user.
 					r = commclcbu.CKLogicVersion(out isOLogic);
-					// Answering No closes the form, but the rest of this refresh still runs.
+					// Answering No closes the form and ends this refresh.
 					if (r == SUCCESS && isOLogic != 1) {
 						fRstr = "The connected drive is older";
 						fRstr += " than this software. It may";
@@ -451,6 +451,7 @@ namespace EltaBex
 						fRstr += "Would you like to continue?";
 						if (MessageBox.Show(fRstr, "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.No) {
 							Close();
+							return;
 						}					
 					}			
 					

@@ -91,6 +91,13 @@ namespace EltaBex.Tests
 				Assert.Contains("Velocity", bar.Panels[1].Text);
 				Assert.Equal("No Fault", bar.Panels[2].Text);
 			}
+			// "No" at the older-drive prompt ends the program.
+			using (Session s = new Session("Status.LogicVer=3", online: false))
+			{
+				s.Dialogs.Reply = (form, text) => DialogResult.No;
+				s.Pump(() => s.Form.IsDisposed);
+				Assert.Contains("older", s.Dialogs.Texts.Single());
+			}
 		}
 
 		[Fact]
