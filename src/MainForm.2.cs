@@ -778,6 +778,8 @@ namespace EltaBex
 						stbarMain.Panels[0].Text = "No Communication";
 						stbarMain.Panels[1].Text = "";
 						stbarMain.Panels[2].Text = "";
+						if (tvwDrives.SelectedNode != null && tvwDrives.SelectedNode.FullPath.StartsWith("Online"))
+							tvwDrives.SelectedNode = tvwDrives.Nodes[0];
 						tvwDrives.Nodes[0].Nodes[0].Remove();
 					}
 					verLwFlag = true;
@@ -1057,6 +1059,7 @@ namespace EltaBex
 							}
 						}
 						offnodes[CurrentObject] = false;
+						tvwDrives.SelectedNode = tvwDrives.Nodes[1];
 						tvwDrives.Nodes[1].Nodes[i].Remove();
 						break;
 					}

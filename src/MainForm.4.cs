@@ -677,6 +677,8 @@ namespace EltaBex
                     {
                         // While online, the first child of the first drive tree node is the online
                         // entry, and it is removed when the node changes.
+                        if (tvwDrives.SelectedNode != null && tvwDrives.SelectedNode.FullPath.StartsWith("Online"))
+                            tvwDrives.SelectedNode = tvwDrives.Nodes[0];
                         tvwDrives.Nodes[0].Nodes[0].Remove();
                     }
                     onoffline = false;

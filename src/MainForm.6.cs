@@ -122,6 +122,8 @@ namespace EltaBex
                     // TVIEW.Nodes[<node>]                                   = parent node at indicated depth, could have child nodes
                     // TVIEW.Nodes[<node>].Nodes[<node>].Nodes[<node>]...    = leaf node at depth indicated by the number of '.Nodes[<node>]'
                     // string s = TVIEW.Nodes[1].Nodes[0].FullPath;          = fully qualified leaf node name, nodes delimited by '\\'
+                    if (tvwDrives.SelectedNode != null && tvwDrives.SelectedNode.FullPath.StartsWith("Online"))
+                        tvwDrives.SelectedNode = tvwDrives.Nodes[0];
                     tvwDrives.Nodes[0].Nodes[0].Remove();
                 }
                 onoffline = false;

@@ -561,6 +561,9 @@ namespace EltaBex
 					stbarMain.Panels[0].Text = "No Communication";
 					stbarMain.Panels[1].Text = "";
 					stbarMain.Panels[2].Text = "";
+					// Mono's tree selects nothing when the selected entry goes, so the root is selected.
+					if (tvwDrives.SelectedNode != null && tvwDrives.SelectedNode.FullPath.StartsWith("Online"))
+						tvwDrives.SelectedNode = tvwDrives.Nodes[0];
 					tvwDrives.Nodes[0].Nodes[0].Remove();
 				}
 			}

@@ -23,10 +23,12 @@ namespace EltaBex.Tests
 			{
 				// On COM2 no drive answers: the drive goes offline (J4) and stays so.
 				StatusBar bar = s.Get<StatusBar>("stbarMain");
+				s.Select(s.Drive + @"\Status");
 				s.Dialogs.Work<frmComm>(() => s.Get<MenuItem>("mnuCommunication").PerformClick(),
 					f => { Pick(f, "cmbPort", "COM2"); Click(f, "btnOK"); });
 				s.Pump(() => s.Node("Online").Nodes.Count == 0);
 				Assert.Equal("No Communication", bar.Panels[0].Text);
+				Assert.False(s.Get<Panel>("pnlStatus").Visible || s.Get<MenuItem>("mnuTuningWiz").Enabled);
 				s.Wait(2600);
 				Assert.Empty(s.Node("Online").Nodes);
 
@@ -68,9 +70,11 @@ namespace EltaBex.Tests
 				{
 					ComboBox box = s.Get<ComboBox>(combo);
 					Assert.True(box.Visible);
+					s.Select(s.Drive + @"\Status");
 					Commit(box, 1);
 					Assert.Equal("No Communication", bar.Panels[0].Text);
 					Assert.Empty(s.Node("Online").Nodes);
+					Assert.False(s.Get<Panel>("pnlStatus").Visible || s.Get<MenuItem>("mnuTuningWiz").Enabled);
 					s.Wait(2600);
 					Assert.Empty(s.Node("Online").Nodes);
 					Commit(box, 0);

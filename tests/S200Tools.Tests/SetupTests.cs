@@ -239,6 +239,7 @@ namespace EltaBex.Tests
 				s.Call("mnuClose_Click");
 				Assert.Single(Said(s));
 				Assert.Null(s.Node(@"Offline\Node2"));
+				Assert.False(s.Get<MenuItem>("mnuClose").Enabled || s.Get<MenuItem>("mnuSave").Enabled);
 			}
 		}
 
