@@ -613,7 +613,11 @@ namespace EltaBex
 
 		private void mnuTopic_Click(object sender, System.EventArgs e)
 		{
-			System.Windows.Forms.Help.ShowHelpIndex(this, HELPFILENAME);
+			// Mono's ShowHelpIndex does nothing, so on Unix Index opens the help file as Contents does.
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+				mnuContents_Click(sender, e);
+			else
+				System.Windows.Forms.Help.ShowHelpIndex(this, HELPFILENAME);
 		}
 
 		private void mnuDefault_Click(object sender, System.EventArgs e)

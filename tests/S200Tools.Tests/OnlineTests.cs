@@ -314,11 +314,12 @@ namespace EltaBex.Tests
 				try
 				{
 					s.Get<MenuItem>("mnuContents").PerformClick();
+					s.Get<MenuItem>("mnuTopic").PerformClick();
 					ToolBar toolbar = s.Get<ToolBar>("tlbarMain");
 					typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)
 						.Invoke(toolbar, new object[] { new ToolBarButtonClickEventArgs(s.Get<ToolBarButton>("tbbtnHelp")) });
-					s.Pump(() => File.Exists(opened) && File.ReadAllLines(opened).Length == 2);
-					Assert.Equal(new[] { help, help }, File.ReadAllLines(opened));
+					s.Pump(() => File.Exists(opened) && File.ReadAllLines(opened).Length == 3);
+					Assert.Equal(new[] { help, help, help }, File.ReadAllLines(opened));
 					File.Delete(help);
 					s.Get<MenuItem>("mnuContents").PerformClick();
 					Assert.Equal(new[] { "Cannot find the file: " + help }, s.Dialogs.Texts);
