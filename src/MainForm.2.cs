@@ -100,6 +100,7 @@ namespace EltaBex
 						{
 							this.Left = (int)CLCBU_key.GetValue("Left");
 							this.Top = (int)CLCBU_key.GetValue("Top");
+							this.StartPosition = FormStartPosition.Manual;
 							this.Height = (int)CLCBU_key.GetValue("Height");
 							this.Width = (int)CLCBU_key.GetValue("Width");
 							this.tvwDrives.Width = (int)CLCBU_key.GetValue("TreeWidth");

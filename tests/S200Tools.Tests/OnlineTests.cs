@@ -360,6 +360,7 @@ namespace EltaBex.Tests
 				key.SetValue("CommMode", 2);
 				// The program's process ends after exit; here its poll timer would open the port again.
 				s.Get<System.Timers.Timer>("stTimer").Enabled = false;
+				s.Form.Location = new System.Drawing.Point(50, 70);
 
 				s.Get<MenuItem>("mnuExit").PerformClick();
 
@@ -372,6 +373,8 @@ namespace EltaBex.Tests
 				Assert.ThrowsAny<Exception>(() => s.Get<ADODB.Recordset>("Pcrecordset").BOF);
 				Assert.ThrowsAny<Exception>(() => s.Get<ADODB.Recordset>("Ysrecordset").BOF);
 			}
+			using (Session s = new Session("none", online: false))
+				Assert.Equal(new System.Drawing.Point(50, 70), s.Form.Location);
 		}
 
 		/// <summary>
