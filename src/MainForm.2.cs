@@ -100,6 +100,7 @@ namespace EltaBex
 						{
 							this.Left = (int)CLCBU_key.GetValue("Left");
 							this.Top = (int)CLCBU_key.GetValue("Top");
+							this.StartPosition = FormStartPosition.Manual;
 							this.Height = (int)CLCBU_key.GetValue("Height");
 							this.Width = (int)CLCBU_key.GetValue("Width");
 							this.tvwDrives.Width = (int)CLCBU_key.GetValue("TreeWidth");
@@ -149,8 +150,11 @@ namespace EltaBex
 					break;
 
 				case 2:
-					// The saved node index must be less than the number of nodes added above, or
-					// the assignment throws.
+					// A saved node beyond the nodes added above falls back to node 0.
+					if (cmbToolbarSynqNetNode.Items.Count <= SynqNode)
+					{
+						SynqNode = 0;
+					}
 					cmbToolbarSynqNetNode.SelectedIndex = SynqNode;
 
 					cmbToolbarSynqNetNode.Visible = true;
@@ -610,7 +614,11 @@ namespace EltaBex
 
 		private void mnuTopic_Click(object sender, System.EventArgs e)
 		{
-			System.Windows.Forms.Help.ShowHelpIndex(this, HELPFILENAME);
+			// Mono's ShowHelpIndex does nothing, so on Unix Index opens the help file as Contents does.
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+				mnuContents_Click(sender, e);
+			else
+				System.Windows.Forms.Help.ShowHelpIndex(this, HELPFILENAME);
 		}
 
 		private void mnuDefault_Click(object sender, System.EventArgs e)
@@ -775,6 +783,8 @@ namespace EltaBex
 						stbarMain.Panels[0].Text = "No Communication";
 						stbarMain.Panels[1].Text = "";
 						stbarMain.Panels[2].Text = "";
+						if (tvwDrives.SelectedNode != null && tvwDrives.SelectedNode.FullPath.StartsWith("Online"))
+							tvwDrives.SelectedNode = tvwDrives.Nodes[0];
 						tvwDrives.Nodes[0].Nodes[0].Remove();
 					}
 					verLwFlag = true;
@@ -1057,6 +1067,7 @@ namespace EltaBex
 							}
 						}
 						offnodes[CurrentObject] = false;
+						tvwDrives.SelectedNode = tvwDrives.Nodes[1];
 						tvwDrives.Nodes[1].Nodes[i].Remove();
 						break;
 					}

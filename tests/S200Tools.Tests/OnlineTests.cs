@@ -23,10 +23,12 @@ namespace EltaBex.Tests
 			{
 				// On COM2 no drive answers: the drive goes offline (J4) and stays so.
 				StatusBar bar = s.Get<StatusBar>("stbarMain");
+				s.Select(s.Drive + @"\Status");
 				s.Dialogs.Work<frmComm>(() => s.Get<MenuItem>("mnuCommunication").PerformClick(),
 					f => { Pick(f, "cmbPort", "COM2"); Click(f, "btnOK"); });
 				s.Pump(() => s.Node("Online").Nodes.Count == 0);
 				Assert.Equal("No Communication", bar.Panels[0].Text);
+				Assert.False(s.Get<Panel>("pnlStatus").Visible || s.Get<MenuItem>("mnuTuningWiz").Enabled);
 				s.Wait(2600);
 				Assert.Empty(s.Node("Online").Nodes);
 
@@ -68,9 +70,11 @@ namespace EltaBex.Tests
 				{
 					ComboBox box = s.Get<ComboBox>(combo);
 					Assert.True(box.Visible);
+					s.Select(s.Drive + @"\Status");
 					Commit(box, 1);
 					Assert.Equal("No Communication", bar.Panels[0].Text);
 					Assert.Empty(s.Node("Online").Nodes);
+					Assert.False(s.Get<Panel>("pnlStatus").Visible || s.Get<MenuItem>("mnuTuningWiz").Enabled);
 					s.Wait(2600);
 					Assert.Empty(s.Node("Online").Nodes);
 					Commit(box, 0);
@@ -90,6 +94,13 @@ namespace EltaBex.Tests
 				Assert.Equal("Drive: S2-10A", bar.Panels[0].Text);
 				Assert.Contains("Velocity", bar.Panels[1].Text);
 				Assert.Equal("No Fault", bar.Panels[2].Text);
+			}
+			// "No" at the older-drive prompt ends the program.
+			using (Session s = new Session("Status.LogicVer=3", online: false))
+			{
+				s.Dialogs.Reply = (form, text) => DialogResult.No;
+				s.Pump(() => s.Form.IsDisposed);
+				Assert.Contains("older", s.Dialogs.Texts.Single());
 			}
 		}
 
@@ -303,11 +314,12 @@ namespace EltaBex.Tests
 				try
 				{
 					s.Get<MenuItem>("mnuContents").PerformClick();
+					s.Get<MenuItem>("mnuTopic").PerformClick();
 					ToolBar toolbar = s.Get<ToolBar>("tlbarMain");
 					typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance)
 						.Invoke(toolbar, new object[] { new ToolBarButtonClickEventArgs(s.Get<ToolBarButton>("tbbtnHelp")) });
-					s.Pump(() => File.Exists(opened) && File.ReadAllLines(opened).Length == 2);
-					Assert.Equal(new[] { help, help }, File.ReadAllLines(opened));
+					s.Pump(() => File.Exists(opened) && File.ReadAllLines(opened).Length == 3);
+					Assert.Equal(new[] { help, help, help }, File.ReadAllLines(opened));
 					File.Delete(help);
 					s.Get<MenuItem>("mnuContents").PerformClick();
 					Assert.Equal(new[] { "Cannot find the file: " + help }, s.Dialogs.Texts);
@@ -348,6 +360,7 @@ namespace EltaBex.Tests
 				key.SetValue("CommMode", 2);
 				// The program's process ends after exit; here its poll timer would open the port again.
 				s.Get<System.Timers.Timer>("stTimer").Enabled = false;
+				s.Form.Location = new System.Drawing.Point(50, 70);
 
 				s.Get<MenuItem>("mnuExit").PerformClick();
 
@@ -360,6 +373,8 @@ namespace EltaBex.Tests
 				Assert.ThrowsAny<Exception>(() => s.Get<ADODB.Recordset>("Pcrecordset").BOF);
 				Assert.ThrowsAny<Exception>(() => s.Get<ADODB.Recordset>("Ysrecordset").BOF);
 			}
+			using (Session s = new Session("none", online: false))
+				Assert.Equal(new System.Drawing.Point(50, 70), s.Form.Location);
 		}
 
 		/// <summary>

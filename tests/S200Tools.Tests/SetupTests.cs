@@ -163,6 +163,7 @@ namespace EltaBex.Tests
 			{
 				Open(s, S2C(s, "biquad.S2C", 3, "BQ0K1 417"));
 				s.Call("mnuClose_Click");
+				Assert.False(s.Get<MenuItem>("mnuClose").Enabled || s.Get<MenuItem>("mnuSave").Enabled);
 				New(s, "S2-30A", 1);
 				Assert.Contains("New Drive Setup", s.Dialogs.Texts);
 				Setup(s, @"Offline\Node1\untitled.S2C");
