@@ -186,11 +186,11 @@ namespace CLCBUCOMLib
 
 		/// <summary>
 		/// Opens the link (port 0 releases it). Serial links open on COM1 to COM4; SynqNet links on
-		/// the nodes of controller 0 of the stand-in, and report the MPI version.
+		/// the nodes of controller 0 of the stand-in, and report the MPI version even when they fail.
 		/// </summary>
 		static int Open(int port, int commMode, int synqNode, int synqController, out int info)
 		{
-			info = 0;
+			info = commMode == SYNQNET ? MPI_VERSION : 0;
 			linkOpen = false;
 			if (port == 0)
 				return SUCCESS;
@@ -201,7 +201,6 @@ namespace CLCBUCOMLib
 					return E_NO_CONTROLLER;
 				if (synqNode < 0 || synqNode >= Drive.SynqNetNodes)
 					return E_NO_SYNQNET_NODE;
-				info = MPI_VERSION;
 			}
 			else if (port < 1 || port > COM_PORTS)
 			{
@@ -305,7 +304,7 @@ namespace CLCBUCOMLib
 		{
 			lock (Sync)
 			{
-				outInfo = 0;
+				outInfo = commMode == SYNQNET ? MPI_VERSION : 0;
 				errorCode = 0;
 				errorMessage = "";
 				if (port != 0)

@@ -34,6 +34,17 @@ namespace EltaBex.Tests
 					f => { Pick(f, "cmbPort", "COM1"); Click(f, "btnTest"); Click(f, "btnOK"); });
 				Assert.Contains("Currently connected with a S200 Drive (Base Unit)", s.Dialogs.Texts);
 				s.Pump(() => s.Node(@"Online\COM1\S2-10A") != null);
+
+				// Controller 1 has no nodes; MPI v3 gives way to the v4 the library reports.
+				s.Dialogs.Work<frmComm>(() => s.Get<MenuItem>("mnuCommunication").PerformClick(), f =>
+				{
+					Find<RadioButton>(f, "rdiSynqNet").Checked = true;
+					Pick(f, "cmbSynqNetController", "Controller 1");
+					Find<RadioButton>(f, "rdiMpiVersion3").Checked = true;
+					Click(f, "btnTest");
+					Assert.True(Find<RadioButton>(f, "rdiMpiVersion4").Checked && f.Visible);
+				});
+				Assert.Equal("No Connection", s.Dialogs.Texts.Last());
 			}
 		}
 
