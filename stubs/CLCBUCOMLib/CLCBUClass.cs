@@ -1162,9 +1162,9 @@ namespace CLCBUCOMLib
 
 		/// <summary>
 		/// enabled is -1 when the node's logic version lacks the variable, 0 when it is read-only
-		/// (a live value) or SFD-selected while the node's SelSFDParam is 1 (SFD), else 1. A
-		/// setting fixed on the drive (Model) counts as enabled: File > New fills its model list
-		/// through node 0.
+		/// (a live value) or SFD-selected while the node's SelSFDParam is 1 (SFD), else 1. Node 0
+		/// is the drive as it is now (its RAM), not its last copy. A setting fixed on the drive
+		/// (Model) counts as enabled: File > New fills its model list through node 0.
 		/// </summary>
 		public int GetParamEnabled(string name, int node, out int enabled)
 		{
@@ -1177,9 +1177,10 @@ namespace CLCBUCOMLib
 				if (node < 0 || node > 6)
 					return E_NODE;
 				Node table = Table(node);
-				if (v.FirstVersion > table.Version)
+				double[] values = node == 0 ? Drive.Ram : table.Values;
+				if (v.FirstVersion > (node == 0 ? DriveVersion : table.Version))
 					enabled = -1;
-				else if (!v.IsStatic || (v.Has('S') && table.Values[Index("SelSFDParam")] == 1))
+				else if (!v.IsStatic || (v.Has('S') && values[Index("SelSFDParam")] == 1))
 					enabled = 0;
 				else
 					enabled = 1;

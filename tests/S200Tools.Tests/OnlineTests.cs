@@ -129,12 +129,17 @@ namespace EltaBex.Tests
 		[Fact]
 		public void J6_ChangeButtonWritesTheValueToTheDrive()
 		{
-			Watch("KVI");
+			Watch("KVI", "KIP", "SelSFDParam");
 			using (Session s = new Session())
 			{
 				s.Select(s.Drive + @"\Status");
 				ChangeKvi(s, "7.5");
 				s.Pump(() => s.Get<Label>("lblVar1").Text == "7.5 Hz");
+				// With SelSFDParam Drive, the SFD-selected KIP can be changed.
+				Assert.Equal("View", s.Get<Button>("btnVar2").Text);
+				s.Dialogs.Work<frmVarEdit>(() => s.Get<Button>("btnVar3").PerformClick(),
+					f => { Find<RadioButton>(f, "rdi0").Checked = true; Click(f, "btnOK"); });
+				s.Pump(() => s.Get<Button>("btnVar2").Text == "Change");
 			}
 		}
 
