@@ -490,8 +490,6 @@ namespace CLCBUCOMLib
 					return E_TYPE;
 				if (!Online())
 					return E_NO_RESPONSE;
-				if (v.FirstVersion > DriveVersion)
-					return E_VERSION;
 				value = Drive.Ram[v.Index];
 				return SUCCESS;
 			}
@@ -499,7 +497,8 @@ namespace CLCBUCOMLib
 
 		/// <summary>
 		/// Writes a setting into the drive's RAM, clamped to its range. Live values and settings
-		/// fixed on the drive (its Model) are refused.
+		/// fixed on the drive (its Model) are refused; like reads, writes of a variable newer than
+		/// the drive's logic version are not (the program hides those, ParamSupportedByVersion).
 		/// </summary>
 		public int PutVariableOnline(string name, double value)
 		{
@@ -514,8 +513,6 @@ namespace CLCBUCOMLib
 					return E_READ_ONLY;
 				if (!Online())
 					return E_NO_RESPONSE;
-				if (v.FirstVersion > DriveVersion)
-					return E_VERSION;
 				if (!Fit(v, ref value))
 					return E_RANGE;
 				Drive.Ram[v.Index] = value;
@@ -976,7 +973,8 @@ namespace CLCBUCOMLib
 
 		/// <summary>
 		/// Writes the current node as a .S2C file: a title line, "FileVersion N" (the node's logic
-		/// version), "DriveType N", "SetupS21 N", then one "Name Value" line per setting it holds.
+		/// version), "DriveType N", "SetupS21 N", then one "Name Value" line per setting it holds
+		/// that its version has, so that RDFromFileUser reads the file again.
 		/// </summary>
 		public int WRToFileUser(string fileName)
 		{
@@ -991,7 +989,7 @@ namespace CLCBUCOMLib
 				w.AppendLine("DriveType " + node.DriveType);
 				w.AppendLine("SetupS21 " + (int)node.Values[Index("SetupS2-1")]);
 				foreach (Var v in VarTable.All)
-					if (node.Held[v.Index])
+					if (node.Held[v.Index] && v.FirstVersion <= node.Version)
 						w.AppendLine(v.Name + " " + node.Values[v.Index].ToString("R", CultureInfo.InvariantCulture));
 				try
 				{

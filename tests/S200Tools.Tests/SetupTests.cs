@@ -51,6 +51,11 @@ namespace EltaBex.Tests
 				Assert.Equal("12", Text(s, "txtKVI"));
 				Assert.Empty(Said(s));
 			}
+			using (Session s = new Session("Status.LogicVer=2"))
+			{
+				Setup(s, s.Drive);
+				Assert.StartsWith("The connected drive is older", Said(s).Single());
+			}
 		}
 
 		[Fact]
@@ -167,17 +172,24 @@ namespace EltaBex.Tests
 		{
 			using (Session s = new Session("none", online: false))
 			{
-				string good = S2C(s, "good.S2C", 3, "Model 2", "OpMode 0", "DPoles 6", "KVI 9");
+				string good = S2C(s, "good.S2C", 3, "Model 2", "OpMode 0", "DPoles 6", "KVI 9", "DInp2Pol 1");
 				Open(s, good);
 				Setup(s, @"Offline\Node1\" + good);
 				Assert.Equal("S2-06A", Text(s, "cmbModel"));
 				Assert.Equal("Torque", Text(s, "cmbOpMode"));
 				Assert.Equal("6", Text(s, "cmbDPoles"));
 				Assert.Equal("9", Text(s, "txtKVI"));
+				// A version-2 file, saved after its Drive Setup was shown, opens again.
+				string two = S2C(s, "two.S2C", 2, "Model 2");
+				Open(s, two);
+				Setup(s, @"Offline\Node2\" + two);
+				s.Call("mnuSave_Click");
+				Open(s, two);
+				Assert.NotNull(s.Node(@"Offline\Node3"));
 
 				Open(s, S2C(s, "bad.S2C", 3, "Model 2", "KVI 9", "KVP fast", "KIP 100"));
 				Assert.Equal("Failed to open file. \nCheck the line: KVP fast", s.Dialogs.Texts.Last());
-				Assert.Null(s.Node(@"Offline\Node2"));
+				Assert.Null(s.Node(@"Offline\Node4"));
 			}
 		}
 
