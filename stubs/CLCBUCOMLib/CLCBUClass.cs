@@ -698,7 +698,8 @@ namespace CLCBUCOMLib
 
 		/// <summary>
 		/// One SFD motor datum (MNum, Ke, Kt, Jmtot, Lqll, MICont, MPoles, Rll, MTF0): numbers with 5
-		/// decimals in the invariant culture, text as it is.
+		/// decimals in the invariant culture, text as it is. Without valid SFD data (SFDRdy not 1)
+		/// every datum reads "1.00000", with no unit, which the tuning wizard takes for no motor.
 		/// </summary>
 		public int GetMotorData(string name, out string value)
 		{
@@ -736,9 +737,7 @@ namespace CLCBUCOMLib
 			row = null;
 			if (!Online())
 				return E_NO_RESPONSE;
-			if (Drive.Ram[Index("SFDRdy")] != 1)
-				return E_NO_MOTOR;
-			row = Drive.MotorRow(name);
+			row = Drive.Ram[Index("SFDRdy")] != 1 ? new string[] { name, "1", "" } : Drive.MotorRow(name);
 			return row == null ? E_MOTOR_NAME : SUCCESS;
 		}
 

@@ -79,6 +79,13 @@ namespace EltaBex.Tests
 				Assert.StartsWith("0.07711", s.Get<TextBox>("txtKVP").Text);
 				Assert.Equal("15", s.Get<TextBox>("txtKPP").Text);
 			}
+			// Without SFD data the wizard says so, and a preset does not throw.
+			using (Session s = new Session("Status.SFDRdy=0"))
+			{
+				s.Select(s.Drive);
+				s.Dialogs.Work<frmTuning>(() => Menu(s, "mnuTuningWiz"), f => Click(f, "btnMedium"));
+				Assert.StartsWith("Error while initializing Tuning Wizard!", s.Dialogs.Texts.Single(t => t != "Tuning Wizard"));
+			}
 		}
 
 		[Fact]
