@@ -57,14 +57,15 @@ namespace CLCBUCOMLib
 
 		/// <summary>
 		/// Connects to the drive whose image S200_DRIVE names. Called again when a link is opened,
-		/// it changes to another drive only when S200_DRIVE names another image.
+		/// it changes to another drive only when S200_DRIVE names another image, or when the image
+		/// went missing or came back (the drive went away, or is there again with RAM reloaded).
 		/// </summary>
 		public static void Connect()
 		{
 			string path = Environment.GetEnvironmentVariable("S200_DRIVE");
 			if (string.IsNullOrEmpty(path))
 				path = Path.Combine(VarTable.Folder, "S200Drive.txt");
-			if (path == ImagePath)
+			if (path == ImagePath && Present == File.Exists(path))
 				return;
 			ImagePath = path;
 			Port = 0;
@@ -203,11 +204,11 @@ namespace CLCBUCOMLib
 
 		/// <summary>
 		/// Whether the drive answers on a link: a serial link on its COM port, or SynqNet node 0
-		/// when the stand-in controller has nodes.
+		/// when the stand-in controller has nodes. It does not while its image is missing.
 		/// </summary>
 		public static bool Answers(int commMode, int port, int synqNode)
 		{
-			if (!Present)
+			if (!Present || !File.Exists(ImagePath))
 				return false;
 			if (commMode == 2)
 				return SynqNetNodes > 0 && synqNode == 0;

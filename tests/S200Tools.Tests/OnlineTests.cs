@@ -101,6 +101,13 @@ namespace EltaBex.Tests
 				Assert.Equal("Drive: S2-10A", bar.Panels[0].Text);
 				Assert.Contains("Velocity", bar.Panels[1].Text);
 				Assert.Equal("No Fault", bar.Panels[2].Text);
+
+				// The drive goes away with its image, and comes back with the image's RAM.
+				string image = File.ReadAllText(s.Image);
+				File.Delete(s.Image);
+				s.Pump(() => bar.Panels[0].Text == "No Communication");
+				File.WriteAllText(s.Image, image.Replace("Model=3", "Model=4"));
+				s.Pump(() => s.Node(@"Online\COM1\S2-18A") != null);
 			}
 		}
 
