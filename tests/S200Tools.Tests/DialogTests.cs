@@ -35,6 +35,8 @@ namespace EltaBex.Tests
 					builtIn = grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Name"].Value).ToArray();
 					grid.CurrentCell = grid.Rows[0].Cells["Ke"];
 					builtInEditable = grid.BeginEdit(false);
+					Find<TextBox>(f, "txtName").Text = "BZM-0402";
+					Click(f, "btnAdd");
 					Find<TextBox>(f, "txtName").Text = "MyMotor-1";
 					Click(f, "btnAdd");
 					grid = Find<DataGridView>(f, "dgvUser");
@@ -45,6 +47,7 @@ namespace EltaBex.Tests
 				});
 				Assert.Equal(new[] { "BZM-0402", "BZM-0603", "BZM-0904", "BZM-1306" }, builtIn);
 				Assert.False(builtInEditable);
+				Assert.Contains("A motor with this name already exists in the built-in motor database", s.Dialogs.Texts);
 				Assert.Equal("MyMotor-1 21.5", Query(s, "yourMotor.mdb", "select Name || ' ' || Ke from Motors"));
 			}
 		}
