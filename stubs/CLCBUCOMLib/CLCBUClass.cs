@@ -186,11 +186,11 @@ namespace CLCBUCOMLib
 
 		/// <summary>
 		/// Opens the link (port 0 releases it). Serial links open on COM1 to COM4; SynqNet links on
-		/// the nodes of controller 0 of the stand-in, and report the MPI version.
+		/// the nodes of controller 0 of the stand-in, and report the MPI version even when they fail.
 		/// </summary>
 		static int Open(int port, int commMode, int synqNode, int synqController, out int info)
 		{
-			info = 0;
+			info = commMode == SYNQNET ? MPI_VERSION : 0;
 			linkOpen = false;
 			if (port == 0)
 				return SUCCESS;
@@ -201,7 +201,6 @@ namespace CLCBUCOMLib
 					return E_NO_CONTROLLER;
 				if (synqNode < 0 || synqNode >= Drive.SynqNetNodes)
 					return E_NO_SYNQNET_NODE;
-				info = MPI_VERSION;
 			}
 			else if (port < 1 || port > COM_PORTS)
 			{
@@ -305,7 +304,7 @@ namespace CLCBUCOMLib
 		{
 			lock (Sync)
 			{
-				outInfo = 0;
+				outInfo = commMode == SYNQNET ? MPI_VERSION : 0;
 				errorCode = 0;
 				errorMessage = "";
 				if (port != 0)
@@ -491,8 +490,6 @@ namespace CLCBUCOMLib
 					return E_TYPE;
 				if (!Online())
 					return E_NO_RESPONSE;
-				if (v.FirstVersion > DriveVersion)
-					return E_VERSION;
 				value = Drive.Ram[v.Index];
 				return SUCCESS;
 			}
@@ -500,7 +497,8 @@ namespace CLCBUCOMLib
 
 		/// <summary>
 		/// Writes a setting into the drive's RAM, clamped to its range. Live values and settings
-		/// fixed on the drive (its Model) are refused.
+		/// fixed on the drive (its Model) are refused; like reads, writes of a variable newer than
+		/// the drive's logic version are not (the program hides those, ParamSupportedByVersion).
 		/// </summary>
 		public int PutVariableOnline(string name, double value)
 		{
@@ -515,8 +513,6 @@ namespace CLCBUCOMLib
 					return E_READ_ONLY;
 				if (!Online())
 					return E_NO_RESPONSE;
-				if (v.FirstVersion > DriveVersion)
-					return E_VERSION;
 				if (!Fit(v, ref value))
 					return E_RANGE;
 				Drive.Ram[v.Index] = value;
@@ -702,7 +698,8 @@ namespace CLCBUCOMLib
 
 		/// <summary>
 		/// One SFD motor datum (MNum, Ke, Kt, Jmtot, Lqll, MICont, MPoles, Rll, MTF0): numbers with 5
-		/// decimals in the invariant culture, text as it is.
+		/// decimals in the invariant culture, text as it is. Without valid SFD data (SFDRdy not 1)
+		/// every datum reads "1.00000", with no unit, which the tuning wizard takes for no motor.
 		/// </summary>
 		public int GetMotorData(string name, out string value)
 		{
@@ -740,9 +737,7 @@ namespace CLCBUCOMLib
 			row = null;
 			if (!Online())
 				return E_NO_RESPONSE;
-			if (Drive.Ram[Index("SFDRdy")] != 1)
-				return E_NO_MOTOR;
-			row = Drive.MotorRow(name);
+			row = Drive.Ram[Index("SFDRdy")] != 1 ? new string[] { name, "1", "" } : Drive.MotorRow(name);
 			return row == null ? E_MOTOR_NAME : SUCCESS;
 		}
 
@@ -977,7 +972,8 @@ namespace CLCBUCOMLib
 
 		/// <summary>
 		/// Writes the current node as a .S2C file: a title line, "FileVersion N" (the node's logic
-		/// version), "DriveType N", "SetupS21 N", then one "Name Value" line per setting it holds.
+		/// version), "DriveType N", "SetupS21 N", then one "Name Value" line per setting it holds
+		/// that its version has, so that RDFromFileUser reads the file again.
 		/// </summary>
 		public int WRToFileUser(string fileName)
 		{
@@ -992,7 +988,7 @@ namespace CLCBUCOMLib
 				w.AppendLine("DriveType " + node.DriveType);
 				w.AppendLine("SetupS21 " + (int)node.Values[Index("SetupS2-1")]);
 				foreach (Var v in VarTable.All)
-					if (node.Held[v.Index])
+					if (node.Held[v.Index] && v.FirstVersion <= node.Version)
 						w.AppendLine(v.Name + " " + node.Values[v.Index].ToString("R", CultureInfo.InvariantCulture));
 				try
 				{
@@ -1163,9 +1159,9 @@ namespace CLCBUCOMLib
 
 		/// <summary>
 		/// enabled is -1 when the node's logic version lacks the variable, 0 when it is read-only
-		/// (a live value) or SFD-selected while the node's SelSFDParam is 1 (SFD), else 1. A
-		/// setting fixed on the drive (Model) counts as enabled: File > New fills its model list
-		/// through node 0.
+		/// (a live value) or SFD-selected while the node's SelSFDParam is 1 (SFD), else 1. Node 0
+		/// is the drive as it is now (its RAM), not its last copy. A setting fixed on the drive
+		/// (Model) counts as enabled: File > New fills its model list through node 0.
 		/// </summary>
 		public int GetParamEnabled(string name, int node, out int enabled)
 		{
@@ -1178,9 +1174,10 @@ namespace CLCBUCOMLib
 				if (node < 0 || node > 6)
 					return E_NODE;
 				Node table = Table(node);
-				if (v.FirstVersion > table.Version)
+				double[] values = node == 0 ? Drive.Ram : table.Values;
+				if (v.FirstVersion > (node == 0 ? DriveVersion : table.Version))
 					enabled = -1;
-				else if (!v.IsStatic || (v.Has('S') && table.Values[Index("SelSFDParam")] == 1))
+				else if (!v.IsStatic || (v.Has('S') && values[Index("SelSFDParam")] == 1))
 					enabled = 0;
 				else
 					enabled = 1;

@@ -35,6 +35,8 @@ namespace EltaBex.Tests
 					builtIn = grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Name"].Value).ToArray();
 					grid.CurrentCell = grid.Rows[0].Cells["Ke"];
 					builtInEditable = grid.BeginEdit(false);
+					Find<TextBox>(f, "txtName").Text = "BZM-0402";
+					Click(f, "btnAdd");
 					Find<TextBox>(f, "txtName").Text = "MyMotor-1";
 					Click(f, "btnAdd");
 					grid = Find<DataGridView>(f, "dgvUser");
@@ -45,6 +47,7 @@ namespace EltaBex.Tests
 				});
 				Assert.Equal(new[] { "BZM-0402", "BZM-0603", "BZM-0904", "BZM-1306" }, builtIn);
 				Assert.False(builtInEditable);
+				Assert.Contains("A motor with this name already exists in the built-in motor database", s.Dialogs.Texts);
 				Assert.Equal("MyMotor-1 21.5", Query(s, "yourMotor.mdb", "select Name || ' ' || Ke from Motors"));
 			}
 		}
@@ -78,6 +81,13 @@ namespace EltaBex.Tests
 				// The main window's Drive Setup reads the drive again afterwards.
 				Assert.StartsWith("0.07711", s.Get<TextBox>("txtKVP").Text);
 				Assert.Equal("15", s.Get<TextBox>("txtKPP").Text);
+			}
+			// Without SFD data the wizard says so, and a preset does not throw.
+			using (Session s = new Session("Status.SFDRdy=0"))
+			{
+				s.Select(s.Drive);
+				s.Dialogs.Work<frmTuning>(() => Menu(s, "mnuTuningWiz"), f => Click(f, "btnMedium"));
+				Assert.StartsWith("Error while initializing Tuning Wizard!", s.Dialogs.Texts.Single(t => t != "Tuning Wizard"));
 			}
 		}
 

@@ -36,6 +36,17 @@ namespace EltaBex.Tests
 					f => { Pick(f, "cmbPort", "COM1"); Click(f, "btnTest"); Click(f, "btnOK"); });
 				Assert.Contains("Currently connected with a S200 Drive (Base Unit)", s.Dialogs.Texts);
 				s.Pump(() => s.Node(@"Online\COM1\S2-10A") != null);
+
+				// Controller 1 has no nodes; MPI v3 gives way to the v4 the library reports.
+				s.Dialogs.Work<frmComm>(() => s.Get<MenuItem>("mnuCommunication").PerformClick(), f =>
+				{
+					Find<RadioButton>(f, "rdiSynqNet").Checked = true;
+					Pick(f, "cmbSynqNetController", "Controller 1");
+					Find<RadioButton>(f, "rdiMpiVersion3").Checked = true;
+					Click(f, "btnTest");
+					Assert.True(Find<RadioButton>(f, "rdiMpiVersion4").Checked && f.Visible);
+				});
+				Assert.Equal("No Connection", s.Dialogs.Texts.Last());
 			}
 		}
 
@@ -94,6 +105,13 @@ namespace EltaBex.Tests
 				Assert.Equal("Drive: S2-10A", bar.Panels[0].Text);
 				Assert.Contains("Velocity", bar.Panels[1].Text);
 				Assert.Equal("No Fault", bar.Panels[2].Text);
+
+				// The drive goes away with its image, and comes back with the image's RAM.
+				string image = File.ReadAllText(s.Image);
+				File.Delete(s.Image);
+				s.Pump(() => bar.Panels[0].Text == "No Communication");
+				File.WriteAllText(s.Image, image.Replace("Model=3", "Model=4"));
+				s.Pump(() => s.Node(@"Online\COM1\S2-18A") != null);
 			}
 			// "No" at the older-drive prompt ends the program.
 			using (Session s = new Session("Status.LogicVer=3", online: false))
@@ -129,12 +147,17 @@ namespace EltaBex.Tests
 		[Fact]
 		public void J6_ChangeButtonWritesTheValueToTheDrive()
 		{
-			Watch("KVI");
+			Watch("KVI", "KIP", "SelSFDParam");
 			using (Session s = new Session())
 			{
 				s.Select(s.Drive + @"\Status");
 				ChangeKvi(s, "7.5");
 				s.Pump(() => s.Get<Label>("lblVar1").Text == "7.5 Hz");
+				// With SelSFDParam Drive, the SFD-selected KIP can be changed.
+				Assert.Equal("View", s.Get<Button>("btnVar2").Text);
+				s.Dialogs.Work<frmVarEdit>(() => s.Get<Button>("btnVar3").PerformClick(),
+					f => { Find<RadioButton>(f, "rdi0").Checked = true; Click(f, "btnOK"); });
+				s.Pump(() => s.Get<Button>("btnVar2").Text == "Change");
 			}
 		}
 
