@@ -170,9 +170,9 @@ namespace EltaBex
 		}
 
 		/// <summary>
-		/// Reads the register into the value box. Returns false after reporting a failure.
+		/// Reads the register into the value box, or reports a failure.
 		/// </summary>
-		private bool ReadRegister(int register)
+		private void ReadRegister(int register)
 		{
 			string errMessage;
 			int value;
@@ -181,10 +181,9 @@ namespace EltaBex
 			{
 				comm.ErrorMessage(res, out errMessage);
 				MessageBox.Show(errMessage + ", when reading FPGA register " + register + " from the drive.");
-				return false;
+				return;
 			}
 			txtValue.Text = value.ToString();
-			return true;
 		}
 
 		private void btnRead_Click(object sender, System.EventArgs e)

@@ -96,7 +96,6 @@ namespace EltaBex
 			this.lvwParams.UseCompatibleStateImageBehavior = false;
 			this.lvwParams.View = System.Windows.Forms.View.Details;
 			this.lvwParams.SelectedIndexChanged += new System.EventHandler(this.lvwParams_SelectedIndexChanged);
-			this.lvwParams.DoubleClick += new System.EventHandler(this.lvwParams_DoubleClick);
 			// 
 			// colName
 			// 
@@ -249,11 +248,6 @@ namespace EltaBex
 			}
 			btnEdit.Enabled = true;
 			btnEdit.Text = (bool)lvwParams.SelectedItems[0].Tag ? "View" : "Change";
-		}
-
-		private void lvwParams_DoubleClick(object sender, System.EventArgs e)
-		{
-			btnEdit_Click(sender, e);
 		}
 
 		/// <summary>

@@ -28,7 +28,6 @@ namespace EltaBex
 		private System.Windows.Forms.Label lblMean;
 		private System.Windows.Forms.Button btnStart;
 		private System.Windows.Forms.Button btnStop;
-		private System.Windows.Forms.Button btnReset;
 		private System.Windows.Forms.Button btnClose;
 		private System.Windows.Forms.Timer tmSample;
 		private System.ComponentModel.IContainer components;
@@ -92,7 +91,6 @@ namespace EltaBex
 			this.lblMean = new System.Windows.Forms.Label();
 			this.btnStart = new System.Windows.Forms.Button();
 			this.btnStop = new System.Windows.Forms.Button();
-			this.btnReset = new System.Windows.Forms.Button();
 			this.btnClose = new System.Windows.Forms.Button();
 			this.tmSample = new System.Windows.Forms.Timer(this.components);
 			this.SuspendLayout();
@@ -215,21 +213,12 @@ namespace EltaBex
 			this.btnStop.Text = "Stop";
 			this.btnStop.Click += new System.EventHandler(this.btnStop_Click);
 			// 
-			// btnReset
-			// 
-			this.btnReset.Location = new System.Drawing.Point(168, 192);
-			this.btnReset.Name = "btnReset";
-			this.btnReset.Size = new System.Drawing.Size(64, 24);
-			this.btnReset.TabIndex = 14;
-			this.btnReset.Text = "Reset";
-			this.btnReset.Click += new System.EventHandler(this.btnReset_Click);
-			// 
 			// btnClose
 			// 
-			this.btnClose.Location = new System.Drawing.Point(240, 192);
+			this.btnClose.Location = new System.Drawing.Point(168, 192);
 			this.btnClose.Name = "btnClose";
 			this.btnClose.Size = new System.Drawing.Size(64, 24);
-			this.btnClose.TabIndex = 15;
+			this.btnClose.TabIndex = 14;
 			this.btnClose.Text = "Close";
 			this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
 			// 
@@ -242,7 +231,6 @@ namespace EltaBex
 			this.CancelButton = this.btnClose;
 			this.ClientSize = new System.Drawing.Size(328, 236);
 			this.Controls.Add(this.btnClose);
-			this.Controls.Add(this.btnReset);
 			this.Controls.Add(this.btnStop);
 			this.Controls.Add(this.btnStart);
 			this.Controls.Add(this.lblMean);
@@ -305,7 +293,13 @@ namespace EltaBex
 			int varType;
 			double d1, d2, d3;
 			comm.GetVarProperty(cmbVariable.Text, out varType, out d1, out d2, out d3, out unit);
-			btnReset_Click(sender, e);
+			count = 0;
+			sum = 0;
+			lblCount.Text = "0";
+			lblLast.Text = "";
+			lblMin.Text = "";
+			lblMax.Text = "";
+			lblMean.Text = "";
 		}
 
 		private void btnStart_Click(object sender, System.EventArgs e)
@@ -321,17 +315,6 @@ namespace EltaBex
 		private void btnStop_Click(object sender, System.EventArgs e)
 		{
 			SetRunning(false);
-		}
-
-		private void btnReset_Click(object sender, System.EventArgs e)
-		{
-			count = 0;
-			sum = 0;
-			lblCount.Text = "0";
-			lblLast.Text = "";
-			lblMin.Text = "";
-			lblMax.Text = "";
-			lblMean.Text = "";
 		}
 
 		private void btnClose_Click(object sender, System.EventArgs e)

@@ -376,7 +376,6 @@ namespace CLCBUCOMLib
 			switch (errorCode)
 			{
 				case E_NO_RESPONSE: message = "The drive does not respond"; break;
-				case SUCCESS: message = "Success"; break;
 				case E_PORT: message = "COM port not available"; break;
 				case ERROR_HANDSHAKE: message = "Flash operation failed"; break;
 				case E_UNKNOWN: message = "Unknown variable"; break;
@@ -390,31 +389,19 @@ namespace CLCBUCOMLib
 				case E_FAULT_ENTRY: message = "Fault history entry out of range"; break;
 				case E_REGISTER: message = "FPGA register out of range"; break;
 				case E_FILE_WRITE: message = "Cannot write the file"; break;
-				case 16: message = "Time out"; break;
 				case E_FILE_HEADER: message = "Not a configuration file"; break;
 				case E_NODE: message = "Invalid node"; break;
 				case E_IMAGE: message = "Cannot write the drive's non-volatile memory"; break;
 				case E_INDEX: message = "Variable index out of range"; break;
 				case E_VERSION: message = "Variable not supported by the drive's logic version"; break;
 				case 23: message = "FBDivisor out of range 1..4294967295"; break;
-				case 25: message = "Error erasing flash"; break;
-				case 26: message = "Error programming flash"; break;
 				case E_VERIFY: message = "Error verifying flash"; break;
 				case E_CONFIG: message = "Error updating control logic flash"; break;
-				case 29: message = "MPI library not found"; break;
-				case 30: message = "Windows system error"; break;
 				case E_FILE_OPEN: message = "Error opening file"; break;
 				case E_FILE_FORMAT: message = "File format is wrong"; break;
-				case 33: message = "File version is wrong"; break;
-				case 34: message = "File read error"; break;
-				case 36: message = "File handshake error"; break;
-				case 41: message = "File checksum error"; break;
-				case 42: message = "Data error"; break;
-				case 43: message = "File data is wrong"; break;
 				case E_REMOTE: message = "Remote connection failed"; break;
 				case E_NO_CONTROLLER: message = "SynqNet controller not found"; break;
 				case E_NO_SYNQNET_NODE: message = "SynqNet node not found"; break;
-				case 1561: message = "MPI library not compatible with MEI SynqNet card firmware"; break;
 				default: message = "Unknown error " + errorCode; break;
 			}
 			return SUCCESS;
