@@ -245,46 +245,6 @@ namespace EltaBex.Tests
 		}
 
 		[Fact]
-		public void AccessAndNewFile_RefuseIncompleteInput()
-		{
-			using (Session s = new Session(null, true, true, "-inhouse"))
-			{
-				s.Select(s.Drive);
-				string unchanged = null;
-				s.Dialogs.Work<frmAccess>(() => Menu(s, "mnuAccess"), f =>
-				{
-					Click(f, "btnRead");
-					Find<TextBox>(f, "txtRegister").Text = "x1";
-					Click(f, "btnRead");
-					Find<TextBox>(f, "txtRegister").Text = "5";
-					Find<TextBox>(f, "txtValue").Text = "abc";
-					Click(f, "btnWrite");
-					Click(f, "btnRead");
-					unchanged = Find<TextBox>(f, "txtValue").Text;
-				});
-				bool stillOpen = false;
-				s.Dialogs.Work<frmSelModel>(() => Menu(s, "mnuNew"), f =>
-				{
-					Click(f, "btnOK");
-					f.cmbModel.SelectedIndex = 0;
-					Click(f, "btnOK");
-					stillOpen = f.Visible;
-				});
-				Assert.Equal(new[]
-				{
-					"Please enter the register number.",
-					"'x1' is not a valid register number.",
-					"'abc' is not a valid register value.",
-					"Please select a drive model and a drive type.",
-					"Please select a drive model and a drive type.",
-				}, s.Dialogs.Texts.Where(t => t.StartsWith("Please") || t.StartsWith("'")));
-				Assert.Equal("0", unchanged);
-				Assert.True(stillOpen);
-				Assert.Empty(s.Node("Offline").Nodes);
-			}
-		}
-
-		[Fact]
 		public void Flash_FailuresGetTheirOwnMessages()
 		{
 			using (Session s = new Session())

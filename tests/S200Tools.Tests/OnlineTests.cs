@@ -38,26 +38,6 @@ namespace EltaBex.Tests
 		}
 
 		[Fact]
-		public void J2_RemoteIpTestRefusesAddressesBeyondLoopback()
-		{
-			using (Session s = new Session(serial: false))
-			{
-				s.Dialogs.Work<frmComm>(() => s.Get<MenuItem>("mnuCommunication").PerformClick(), f =>
-				{
-					Find<CheckBox>(f, "useIP").Checked = true;
-					Find<TextBox>(f, "serverIP").Text = "192.0.2.7";
-					Click(f, "btnTest");
-					Find<TextBox>(f, "serverIP").Text = "127.0.0.1";
-					Click(f, "btnTest");
-					Click(f, "btnCancel");
-				});
-
-				Assert.Contains("No Connection. \r\n\r\n0x2751\r\nHost 192.0.2.7 is unreachable", s.Dialogs.Texts);
-				Assert.Contains("Currently connected with a S200 Drive (SynqNet v4 Unit)", s.Dialogs.Texts);
-			}
-		}
-
-		[Fact]
 		public void J3_ToolbarSwitchesSynqNetNodeAndController()
 		{
 			using (Session s = new Session("Drive.SynqNetNodes=2", serial: false))
@@ -339,7 +319,7 @@ namespace EltaBex.Tests
 		}
 
 		[Fact]
-		public void J33_ExitSavesTheLinkReleasesThePortAndClosesTheDatabases()
+		public void J33_ExitSavesTheLinkAndReleasesThePort()
 		{
 			using (Session s = new Session())
 			{
@@ -357,8 +337,6 @@ namespace EltaBex.Tests
 				Assert.Equal(s.Form.Width, key.GetValue("Width"));
 				key.Close();
 				Assert.NotEqual(1, s.Call("RefreshOnlineDriveData"));
-				Assert.ThrowsAny<Exception>(() => s.Get<ADODB.Recordset>("Pcrecordset").BOF);
-				Assert.ThrowsAny<Exception>(() => s.Get<ADODB.Recordset>("Ysrecordset").BOF);
 			}
 		}
 

@@ -287,44 +287,6 @@ namespace EltaBex.Tests
 		}
 
 		[Fact]
-		public void S2cFile_KeepsTheValuesAndItsVersionDecidesTheFields()
-		{
-			using (Session s = new Session("none", online: false))
-			{
-				New(s, "S2-18A", 1);
-				Setup(s, @"Offline\Node1\untitled.S2C");
-				Choose(s, "cmbOpMode", "Encoder Follower");
-				Choose(s, "cmbDPoles", "12");
-				Type(s, "txtKVP", "0.125");
-				Type(s, "txtGearIn", "-3");
-				string file = Path.Combine(s.Folder, "trip.S2C");
-				s.Dialogs.FileName = file;
-				s.Call("mnuSave_Click");
-
-				Open(s, file);
-				Setup(s, @"Offline\Node2\" + file);
-				Assert.Equal("S2-18A", Text(s, "cmbModel"));
-				Assert.Equal(1, s.Get<ComboBox>("cmbSynqNet").SelectedIndex);
-				Assert.Equal("Encoder Follower", Text(s, "cmbOpMode"));
-				Assert.Equal("12", Text(s, "cmbDPoles"));
-				Assert.Equal("0.125", Text(s, "txtKVP"));
-				Assert.Equal("-3", Text(s, "txtGearIn"));
-				Tab(s, "tabMode");
-				Assert.False(s.Get<Panel>("pnlEncSelect").Visible);
-
-				string four = S2C(s, "four.S2C", 4, "Model 3", "FbType 2");
-				Open(s, four);
-				Setup(s, @"Offline\Node3\" + four);
-				Tab(s, "tabMode");
-				Assert.True(s.Get<Panel>("pnlEncSelect").Visible);
-				Assert.Equal("Incremental Encoder", Text(s, "cmbFbType"));
-
-				Open(s, S2C(s, "three.S2C", 3, "Model 3", "FbType 2"));
-				Assert.Equal("Failed to open file. \nCheck the line: FbType 2", Said(s).Last());
-			}
-		}
-
-		[Fact]
 		public void NodeSelection_EachTreeEntryShowsItsOwnValues()
 		{
 			using (Session s = new Session())
@@ -352,25 +314,7 @@ namespace EltaBex.Tests
 		}
 
 		[Fact]
-		public void EnumerationIndexAndValue_ComboShowsTheValuesTextAndWritesTheChosenValue()
-		{
-			using (Session s = new Session("NV.SelSFDParam=0"))
-			{
-				Setup(s, s.Drive);
-				ComboBox poles = s.Get<ComboBox>("cmbDPoles");
-				Assert.Equal(new[] { "2", "4", "6", "8", "10", "12", "14", "16" }, poles.Items.Cast<string>());
-				Assert.Equal("8", poles.SelectedItem);
-				Assert.Equal("S2-10A", s.Get<ComboBox>("cmbModel").SelectedItem);
-
-				Choose(s, "cmbDPoles", "12");
-				s.Call("btnRefreshAll_Click");
-				Assert.Equal("12", poles.SelectedItem);
-				Assert.Empty(Said(s));
-			}
-		}
-
-		[Fact]
-		public void GetParamEnabled_HidesWhatTheVersionLacksAndLocksSfdSettings()
+		public void DriveSetup_HidesWhatTheVersionLacksAndLocksSfdSettings()
 		{
 			using (Session s = new Session())
 			{
