@@ -38,7 +38,6 @@ namespace CLCBUCOMLib
 		const int E_NODE = 19;
 		const int E_IMAGE = 20;
 		const int E_INDEX = 21;
-		const int E_VERSION = 22;
 		const int E_VERIFY = 27;
 		const int E_CONFIG = 28;
 		const int E_FILE_OPEN = 31;
@@ -392,7 +391,6 @@ namespace CLCBUCOMLib
 				case E_NODE: message = "Invalid node"; break;
 				case E_IMAGE: message = "Cannot write the drive's non-volatile memory"; break;
 				case E_INDEX: message = "Variable index out of range"; break;
-				case E_VERSION: message = "Variable not supported by the drive's logic version"; break;
 				case 23: message = "FBDivisor out of range 1..4294967295"; break;
 				case E_VERIFY: message = "Error verifying flash"; break;
 				case E_CONFIG: message = "Error updating control logic flash"; break;
