@@ -1645,7 +1645,8 @@ namespace EltaBex
         private void txtKvp_Leave(object sender, System.EventArgs e)
         {
             // Required to send the last entry
-            MainForm.WriteTabTxtbox(txtKvp);
+            if (MainForm.WriteTabTxtbox(txtKvp) != SUCCESS)
+                return;
 
             double val;
             // The value is written first, then parsed and rounded for display, and the slider and
@@ -1667,13 +1668,13 @@ namespace EltaBex
         }
 
         /// <summary>
-        /// Only digits, '-' and Backspace get through the key filter. A decimal separator typed
-        /// here is dropped. The other gain and filter boxes use the same filter.
+        /// Only digits, '-', the current culture's decimal separator and Backspace get through the
+        /// key filter. The other gain and filter boxes use the same filter.
         /// </summary>
         private void txtKvp_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
-            // Allow Control Code '-'
-            if (e.KeyChar == '-')
+            // Allow Control Code '-' and the current culture's decimal separator
+            if (e.KeyChar == '-' || e.KeyChar.ToString() == CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator)
                 return;
 
             // Strip out non-numeric characters, except for Backspace.
@@ -1709,7 +1710,8 @@ namespace EltaBex
         private void txtKvi_Leave(object sender, System.EventArgs e)
         {
             // Required to send the last entry
-            MainForm.WriteTabTxtbox(txtKvi);
+            if (MainForm.WriteTabTxtbox(txtKvi) != SUCCESS)
+                return;
 
             double val;
             val = Double.Parse(Helper.GetValueCurrentNumberDecimalSeparator(txtKvi.Text));
@@ -1730,8 +1732,8 @@ namespace EltaBex
 
         private void txtKvi_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
-            // Allow Control Code '-'
-            if (e.KeyChar == '-')
+            // Allow Control Code '-' and the current culture's decimal separator
+            if (e.KeyChar == '-' || e.KeyChar.ToString() == CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator)
                 return;
 
             // Strip out non-numeric characters, except for Backspace.
@@ -1764,7 +1766,8 @@ namespace EltaBex
         private void txtKpp_Leave(object sender, System.EventArgs e)
         {
             // Required to send the last entry
-            MainForm.WriteTabTxtbox(txtKpp);
+            if (MainForm.WriteTabTxtbox(txtKpp) != SUCCESS)
+                return;
 
             double val;
             val = Double.Parse(Helper.GetValueCurrentNumberDecimalSeparator(txtKpp.Text));
@@ -1785,8 +1788,8 @@ namespace EltaBex
 
         private void txtKpp_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
-            // Allow Control Code '-'
-            if (e.KeyChar == '-')
+            // Allow Control Code '-' and the current culture's decimal separator
+            if (e.KeyChar == '-' || e.KeyChar.ToString() == CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator)
                 return;
 
             // Strip out non-numeric characters, except for Backspace.
@@ -1841,8 +1844,8 @@ namespace EltaBex
 
         private void txtKvff_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
-            // Allow Control Code '-'
-            if (e.KeyChar == '-')
+            // Allow Control Code '-' and the current culture's decimal separator
+            if (e.KeyChar == '-' || e.KeyChar.ToString() == CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator)
                 return;
 
             // Strip out non-numeric characters, except for Backspace.
@@ -1892,8 +1895,8 @@ namespace EltaBex
 
         private void txtARF0_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
-            // Allow Control Code '-'
-            if (e.KeyChar == '-')
+            // Allow Control Code '-' and the current culture's decimal separator
+            if (e.KeyChar == '-' || e.KeyChar.ToString() == CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator)
                 return;
 
             // Strip out non-numeric characters, except for Backspace.
@@ -1942,8 +1945,8 @@ namespace EltaBex
 
         private void txtARF1_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
-            // Allow Control Code '-'
-            if (e.KeyChar == '-')
+            // Allow Control Code '-' and the current culture's decimal separator
+            if (e.KeyChar == '-' || e.KeyChar.ToString() == CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator)
                 return;
 
             // Strip out non-numeric characters, except for Backspace.

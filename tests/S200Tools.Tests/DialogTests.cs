@@ -73,12 +73,34 @@ namespace EltaBex.Tests
 				{
 					Click(f, "btnMedium");
 					gains = new[] { "txtKvp", "txtKvi", "txtKpp", "txtARF0", "txtARF1" }.Select(n => Find<TextBox>(f, n).Text).ToArray();
+					// An emptied box is refused, and the wizard closes only once it is filled again.
+					try { Type(f, "txtKvi", ""); } finally { Type(f, "txtKvi", "0.12"); }
 				});
 				Assert.Equal(new[] { "0.0771", "5", "15", "194.32", "971.6" }, gains);
+				Assert.Contains("Please enter a number in Kvi text box.", s.Dialogs.Texts);
+				Assert.Equal("0.12", s.Get<TextBox>("txtKVI").Text);
 				// The main window's Drive Setup reads the drive again afterwards.
 				Assert.StartsWith("0.07711", s.Get<TextBox>("txtKVP").Text);
 				Assert.Equal("15", s.Get<TextBox>("txtKPP").Text);
 			}
+		}
+
+		/// <summary>
+		/// Types keys into a box of the dialog as a user does, each through the box's key filter,
+		/// then leaves the box.
+		/// </summary>
+		static void Type(Form f, string box, string keys)
+		{
+			TextBox t = Find<TextBox>(f, box);
+			System.Action<string, System.EventArgs> raise = (on, e) => typeof(Control).GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(t, new object[] { e });
+			t.Text = "";
+			foreach (KeyPressEventArgs key in keys.Select(c => new KeyPressEventArgs(c)))
+			{
+				raise("OnKeyPress", key);
+				if (!key.Handled)
+					t.Text += key.KeyChar;
+			}
+			raise("OnLeave", System.EventArgs.Empty);
 		}
 
 		[Fact]
