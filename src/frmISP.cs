@@ -319,7 +319,7 @@ namespace EltaBex
 				if (ver<3 || (ver>=129 && ver<255))
 				{
 					MessageBox.Show(this,"ERROR: The connected drive hardware is too old to support downloading updates to the control logic. \nUpdating this drive requires exchanging a socketed PROM.  Please contact Technical Support for further details.","Error");
-					Dispose(true);
+					Close();
 				}
 
 			}
