@@ -76,8 +76,12 @@ namespace EltaBex.Tests
 				{
 					Click(f, "btnMedium");
 					gains = new[] { "txtKvp", "txtKvi", "txtKpp", "txtARF0", "txtARF1" }.Select(n => Find<TextBox>(f, n).Text).ToArray();
+					// An emptied box is refused, and the wizard closes only once it is filled again.
+					try { Type(f, "txtKvi", ""); } finally { Type(f, "txtKvi", "0.12"); }
 				});
 				Assert.Equal(new[] { "0.0771", "5", "15", "194.32", "971.6" }, gains);
+				Assert.Contains("Please enter a number in Kvi text box.", s.Dialogs.Texts);
+				Assert.Equal("0.12", s.Get<TextBox>("txtKVI").Text);
 				// The main window's Drive Setup reads the drive again afterwards.
 				Assert.StartsWith("0.07711", s.Get<TextBox>("txtKVP").Text);
 				Assert.Equal("15", s.Get<TextBox>("txtKPP").Text);
@@ -89,6 +93,24 @@ namespace EltaBex.Tests
 				s.Dialogs.Work<frmTuning>(() => Menu(s, "mnuTuningWiz"), f => Click(f, "btnMedium"));
 				Assert.StartsWith("Error while initializing Tuning Wizard!", s.Dialogs.Texts.Single(t => t != "Tuning Wizard"));
 			}
+		}
+
+		/// <summary>
+		/// Types keys into a box of the dialog as a user does, each through the box's key filter,
+		/// then leaves the box.
+		/// </summary>
+		static void Type(Form f, string box, string keys)
+		{
+			TextBox t = Find<TextBox>(f, box);
+			System.Action<string, System.EventArgs> raise = (on, e) => typeof(Control).GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(t, new object[] { e });
+			t.Text = "";
+			foreach (KeyPressEventArgs key in keys.Select(c => new KeyPressEventArgs(c)))
+			{
+				raise("OnKeyPress", key);
+				if (!key.Handled)
+					t.Text += key.KeyChar;
+			}
+			raise("OnLeave", System.EventArgs.Empty);
 		}
 
 		[Fact]
@@ -287,6 +309,14 @@ namespace EltaBex.Tests
 				Assert.Contains("Wrong format detected, download aborted.", status);
 				Assert.Contains("Version check failed. (28)", status);
 				Assert.Equal("Current VerLW: 105.10", version);
+			}
+			// A drive too old for updates: the dialog refuses and closes, and the program runs on.
+			using (Session s = new Session("Status.LogicVer=3\nStatus.VerLW=2.10"))
+			{
+				s.Select(s.Drive);
+				Menu(s, "mnuFlash");
+				Assert.StartsWith("ERROR: The connected drive hardware is too old", s.Dialogs.Texts.Last());
+				Assert.True(s.Form.Visible);
 			}
 		}
 
