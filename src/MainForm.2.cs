@@ -156,6 +156,7 @@ namespace EltaBex
 						SynqNode = 0;
 					}
 					cmbToolbarSynqNetNode.SelectedIndex = SynqNode;
+					cmbToolbarSynqNetController.SelectedIndex = SynqController;
 
 					cmbToolbarSynqNetNode.Visible = true;
 					cmbToolbarSynqNetNode.Enabled = true;

@@ -190,7 +190,7 @@ namespace EltaBex.Tests
 		[Fact]
 		public void J27_InHouseNvEditorListsTheOtherSettings()
 		{
-			using (Session s = new Session(null, true, true, "-inhouse"))
+			using (Session s = new Session(null, true, true, 0, "-inhouse"))
 			{
 				Assert.True(s.Get<MenuItem>("mnuMfg").Visible);
 				s.Select(s.Drive);
@@ -212,7 +212,7 @@ namespace EltaBex.Tests
 		public void J28_AccessReadsAndWritesAnFpgaRegister()
 		{
 			// The Access item sits in the in-house Manufacturing menu.
-			using (Session s = new Session(null, true, true, "-inhouse"))
+			using (Session s = new Session(null, true, true, 0, "-inhouse"))
 			{
 				s.Select(s.Drive);
 				string read = null;

@@ -72,6 +72,13 @@ namespace EltaBex.Tests
 					s.Pump(() => s.Node(@"Online\SYNQNET v4 NODE 0\S2-10A") != null);
 				}
 			}
+			// A restart on a saved node without a drive selects the saved controller, so node 0 brings the drive back.
+			using (Session s = new Session("Drive.SynqNetNodes=3", serial: false, online: false, node: 2))
+			{
+				Assert.Equal("Controller 0", s.Get<ComboBox>("cmbToolbarSynqNetController").Text);
+				Commit(s.Get<ComboBox>("cmbToolbarSynqNetNode"), 0);
+				s.Pump(() => s.Node(@"Online\SYNQNET v4 NODE 0\S2-10A") != null);
+			}
 		}
 
 		[Fact]
@@ -200,7 +207,7 @@ namespace EltaBex.Tests
 		[Fact]
 		public void FaultHistory_HidesPowerUpRowsAndDecodesBit80ByLogicVersion()
 		{
-			using (Session s = new Session("Status.FAULTHISPNTR=3\nFaultHistory.2=80 00 00 00 00", true, true, "-inhouse"))
+			using (Session s = new Session("Status.FAULTHISPNTR=3\nFaultHistory.2=80 00 00 00 00", true, true, 0, "-inhouse"))
 			{
 				s.Select(s.Drive + @"\Fault History");
 				ListBox list = s.Get<ListBox>("listFaultHistory");
@@ -283,7 +290,7 @@ namespace EltaBex.Tests
 				user = s.Get<ComboBox>("cmbVar1").Items.Cast<string>().ToArray();
 			}
 			Watch("SerialNum");
-			using (Session s = new Session("Status.LogicVer=3", true, true, "-inhouse"))
+			using (Session s = new Session("Status.LogicVer=3", true, true, 0, "-inhouse"))
 			{
 				s.Select(s.Drive + @"\Status");
 				Assert.Equal("SerialNum", s.Get<ComboBox>("cmbVar1").Text);

@@ -26,9 +26,9 @@ namespace EltaBex.Tests
 		/// <summary>
 		/// image: "Section.Key=value" lines replacing or adding values of the shipped drive image
 		/// (null: the shipped image; "none": no drive). serial: the saved link is serial COM1, else
-		/// SynqNet node 0. online: wait until the drive's tree entry appears.
+		/// SynqNet node "node". online: wait until the drive's tree entry appears.
 		/// </summary>
-		public Session(string image = null, bool serial = true, bool online = true, params string[] args)
+		public Session(string image = null, bool serial = true, bool online = true, int node = 0, params string[] args)
 		{
 			Folder = Path.Combine(Path.GetTempPath(), "s200test-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(Folder);
@@ -39,7 +39,7 @@ namespace EltaBex.Tests
 				File.WriteAllLines(Image, Edit(File.ReadAllLines(Path.Combine(Output, "S200Drive.txt")), image));
 			Environment.SetEnvironmentVariable("S200_DRIVE", Image);
 			Environment.CurrentDirectory = Folder;
-			SaveLink(serial ? 1 : 2);
+			SaveLink(serial ? 1 : 2, node);
 			typeof(MainForm).GetField("CurrentObject", Any).SetValue(null, 6);
 
 			Dialogs = new DialogCloser();
@@ -81,13 +81,13 @@ namespace EltaBex.Tests
 		/// <summary>
 		/// The link settings the program reads at start, as it saves them at exit.
 		/// </summary>
-		public static void SaveLink(int commMode)
+		public static void SaveLink(int commMode, int node = 0)
 		{
 			Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SOFTWARE\TaldarelMotion\CLCBU");
 			key.SetValue("Port", 1);
 			key.SetValue("Baud", 19200);
 			key.SetValue("CommMode", commMode);
-			key.SetValue("SynqNode", 0);
+			key.SetValue("SynqNode", node);
 			key.SetValue("SynqController", 0);
 			key.SetValue("LastConnectedIP", "");
 			key.SetValue("UseRemoteIP", "False");
