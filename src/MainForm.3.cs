@@ -781,6 +781,19 @@ namespace EltaBex
                 res = commclcbu.GetVariableOnline("LogicVer", out logicVer);
                 ShowNVList(CurrentObject + 1, 0, logicVer);
                 Application.DoEvents();
+                if (isSpartan6_PWB(node))
+                {
+                    double FilterType;
+                    res = commclcbu.GetVariableOnline("FilterType", out FilterType);
+                    // FilterType 3 selects mode 1 and 2 selects mode 2. Any other value reports an
+                    // error and keeps mode 2.
+                    filterModeSelect = 2;
+                    if (FilterType == 3)
+                        filterModeSelect = 1;
+                    else if (FilterType != 2)
+                        MessageBox.Show("Incorrect FilterType. Set to BIQ enabled");
+                    filterModeSelectLast = filterModeSelect;
+                }
                 string versLW;
                 res = commclcbu.GetStringOnline("VerLW", out versLW);
                 if (res == SUCCESS)
@@ -790,8 +803,6 @@ namespace EltaBex
                     // The string must be at least two characters long.
                     if (versLW.Substring(0, versLW.Length - 2) == "105." || versLW.Substring(0, versLW.Length - 2) == "106.")
                         isLdVersion = true;
-                    // This reads filterModeSelect as it stood before this call, because the value
-                    // is only set further down.
                     if (isSpartan6_PWB(node) && filterModeSelect == 2)
                         isLdVersion = true;
                     SwitchBIQTab(isLdVersion);
@@ -822,19 +833,6 @@ namespace EltaBex
                     commclcbu.ErrorMessage(res, out errMessage);
                     MessageBox.Show(errMessage);
                     return;
-                }
-                if (isSpartan6_PWB(node))
-                {
-                    double FilterType;
-                    res = commclcbu.GetVariableOnline("FilterType", out FilterType);
-                    // FilterType 3 selects mode 1 and 2 selects mode 2. Any other value reports an
-                    // error and keeps mode 2.
-                    filterModeSelect = 2;
-                    if (FilterType == 3)
-                        filterModeSelect = 1;
-                    else if (FilterType != 2)
-                        MessageBox.Show("Incorrect FilterType. Set to BIQ enabled");
-                    filterModeSelectLast = filterModeSelect;
                 }
             }
             else

@@ -327,24 +327,26 @@ namespace EltaBex.Tests
 		[Fact]
 		public void NodeSelection_EachTreeEntryShowsItsOwnValues()
 		{
-			using (Session s = new Session("Status.Enabled=1", serial: false))
+			using (Session s = new Session("Status.Enabled=1\nStatus.VerLW=104.01\nNV.FilterType=2", serial: false))
 			{
-				string a = S2C(s, "a.S2C", 3, "Model 2", "DPoles 6", "KVI 9");
+				string a = S2C(s, "a.S2C", 4, "Model 2", "DPoles 6", "KVI 9", "FilterType 3");
 				string b = S2C(s, "b.S2C", 4, "Model 4", "DPoles 10", "KVI 11", "FilterType 2");
 				Open(s, a);
 				Open(s, b);
 				string[][] shown =
 				{
 					new[] { @"Offline\Node1\" + a, "S2-06A", "6", "9" },
-					new[] { s.Drive, "S2-10A", "8", "5" },
-					new[] { @"Offline\Node2\" + b, "S2-18A", "10", "11" },
+					new[] { s.Drive, "S2-10A", "8", "5", "BiQuad" },
+					new[] { @"Offline\Node2\" + b, "S2-18A", "10", "11", "BiQuad" },
 					new[] { @"Offline\Node1\" + a, "S2-06A", "6", "9" },
-					new[] { s.Drive, "S2-10A", "8", "5" },
+					new[] { s.Drive, "S2-10A", "8", "5", "BiQuad" },
 				};
 				foreach (string[] node in shown)
 				{
 					Setup(s, node[0]);
-					Assert.Equal(node.Skip(1), new[] { Text(s, "cmbModel"), Text(s, "cmbDPoles"), Text(s, "txtKVI") });
+					Tab(s, "tabLoopGain");
+					Assert.Equal(node.Skip(1).Take(3), new[] { Text(s, "cmbModel"), Text(s, "cmbDPoles"), Text(s, "txtKVI") });
+					Assert.Equal(node.Length > 4, s.Get<TabControl>("tbcConfigure").TabPages.Contains(s.Get<TabPage>("tabBiqCoeff")));
 					Assert.Equal(node[0] != s.Drive, s.Get<Button>("btnDownloadDrive").Visible);
 					for (int g = 1; g <= 4; g++)
 						Assert.Equal(Text(s, "txtSetup" + g + "N").Split('\n').Length, Text(s, "txtSetup" + g + "V").Split('\n').Length);
