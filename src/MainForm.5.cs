@@ -821,13 +821,15 @@ namespace EltaBex
             err = commclcbu.WRToDriveUser();
             if (err == SUCCESS)
             {
-                // If reading SelSFDParam fails here, the method returns with both download buttons
-                // still disabled. The write itself has already succeeded by this point.
+                // The write itself has already succeeded by this point, so a failed read of
+                // SelSFDParam only shows its error.
                 err = commclcbu.GetVariableOnline("SelSFDParam", out selsfdparam);
                 if (err != SUCCESS)
                 {
                     commclcbu.ErrorMessage(err, out mess);
                     MessageBox.Show(mess);
+                    btnDownloadDrive.Enabled = true;
+                    btnDownloadNV.Enabled = true;
                     return;
                 }
                 // With SelSFDParam at 1 (SFD), the drive may replace the listed parameters just
