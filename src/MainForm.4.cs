@@ -571,49 +571,49 @@ namespace EltaBex
         {
 
             // For the "Drive" choice, each of these unit registers is read, written back with the
-            // same value, and read again. The statuses are not checked, and the order is kept as
-            // shown.
+            // same value, and read again, in the order shown. A register whose read fails is not
+            // written back.
             if (cmbSelSFDParam.Text == "Drive")
             {
                  int nBuffer;
 
                  int nReadValue;
-                commclcbu.ReadUnitFPGA(3, out nReadValue);
-                nBuffer = nReadValue;
-                commclcbu.WriteUnitFPGA(3, nBuffer);
                 int nStatus;
                 nStatus = commclcbu.ReadUnitFPGA(3, out nReadValue);
-                commclcbu.ReadUnitFPGA(16, out nReadValue);
                 nBuffer = nReadValue;
-                commclcbu.WriteUnitFPGA(16, nBuffer);
+                if (nStatus == SUCCESS) commclcbu.WriteUnitFPGA(3, nBuffer);
+                nStatus = commclcbu.ReadUnitFPGA(3, out nReadValue);
                 nStatus = commclcbu.ReadUnitFPGA(16, out nReadValue);
-                commclcbu.ReadUnitFPGA(2, out nReadValue);
                 nBuffer = nReadValue;
-                commclcbu.WriteUnitFPGA(2, nBuffer);
+                if (nStatus == SUCCESS) commclcbu.WriteUnitFPGA(16, nBuffer);
+                nStatus = commclcbu.ReadUnitFPGA(16, out nReadValue);
                 nStatus = commclcbu.ReadUnitFPGA(2, out nReadValue);
-                commclcbu.ReadUnitFPGA(65, out nReadValue);
                 nBuffer = nReadValue;
-                commclcbu.WriteUnitFPGA(65, nBuffer);
+                if (nStatus == SUCCESS) commclcbu.WriteUnitFPGA(2, nBuffer);
+                nStatus = commclcbu.ReadUnitFPGA(2, out nReadValue);
                 nStatus = commclcbu.ReadUnitFPGA(65, out nReadValue);
-                commclcbu.ReadUnitFPGA(66, out nReadValue);
                 nBuffer = nReadValue;
-                commclcbu.WriteUnitFPGA(66, nBuffer);
+                if (nStatus == SUCCESS) commclcbu.WriteUnitFPGA(65, nBuffer);
+                nStatus = commclcbu.ReadUnitFPGA(65, out nReadValue);
                 nStatus = commclcbu.ReadUnitFPGA(66, out nReadValue);
-                commclcbu.ReadUnitFPGA(13, out nReadValue);
                 nBuffer = nReadValue;
-                commclcbu.WriteUnitFPGA(13, nBuffer);
+                if (nStatus == SUCCESS) commclcbu.WriteUnitFPGA(66, nBuffer);
+                nStatus = commclcbu.ReadUnitFPGA(66, out nReadValue);
                 nStatus = commclcbu.ReadUnitFPGA(13, out nReadValue);
-                commclcbu.ReadUnitFPGA(84, out nReadValue);
                 nBuffer = nReadValue;
-                commclcbu.WriteUnitFPGA(84, nBuffer);
+                if (nStatus == SUCCESS) commclcbu.WriteUnitFPGA(13, nBuffer);
+                nStatus = commclcbu.ReadUnitFPGA(13, out nReadValue);
                 nStatus = commclcbu.ReadUnitFPGA(84, out nReadValue);
-                commclcbu.ReadUnitFPGA(85, out nReadValue);
                 nBuffer = nReadValue;
-                commclcbu.WriteUnitFPGA(85, nBuffer);
+                if (nStatus == SUCCESS) commclcbu.WriteUnitFPGA(84, nBuffer);
+                nStatus = commclcbu.ReadUnitFPGA(84, out nReadValue);
                 nStatus = commclcbu.ReadUnitFPGA(85, out nReadValue);
-                commclcbu.ReadUnitFPGA(48, out nReadValue);
                 nBuffer = nReadValue;
-                commclcbu.WriteUnitFPGA(48, nBuffer);
+                if (nStatus == SUCCESS) commclcbu.WriteUnitFPGA(85, nBuffer);
+                nStatus = commclcbu.ReadUnitFPGA(85, out nReadValue);
+                nStatus = commclcbu.ReadUnitFPGA(48, out nReadValue);
+                nBuffer = nReadValue;
+                if (nStatus == SUCCESS) commclcbu.WriteUnitFPGA(48, nBuffer);
                 nStatus = commclcbu.ReadUnitFPGA(48, out nReadValue);
             }
 

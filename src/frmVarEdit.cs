@@ -674,36 +674,37 @@ namespace EltaBex
 								return;
 							}
 
-							// Each register is read, written back with its own value, then read
-							// again, in this order. Every rc here is overwritten without being
-							// tested, so the dialog closes even if one of these calls fails.
+							// Each register is read, written back with its own value unless the
+							// read failed, then read again, in this order. Every rc here is
+							// overwritten without being reported, so the dialog closes even if one
+							// of these calls fails.
 							int value, dummy;
 							rc = comm.ReadUnitFPGA(3,out value);
-							rc = comm.WriteUnitFPGA(3,value);
+							if(rc == 1) rc = comm.WriteUnitFPGA(3,value);
 							rc = comm.ReadUnitFPGA(3,out dummy);
 							rc = comm.ReadUnitFPGA(16,out value);
-							rc = comm.WriteUnitFPGA(16,value);
+							if(rc == 1) rc = comm.WriteUnitFPGA(16,value);
 							rc = comm.ReadUnitFPGA(16,out dummy);
 							rc = comm.ReadUnitFPGA(2,out value);
-							rc = comm.WriteUnitFPGA(2,value);
+							if(rc == 1) rc = comm.WriteUnitFPGA(2,value);
 							rc = comm.ReadUnitFPGA(2,out dummy);
 							rc = comm.ReadUnitFPGA(65,out value);
-							rc = comm.WriteUnitFPGA(65,value);
+							if(rc == 1) rc = comm.WriteUnitFPGA(65,value);
 							rc = comm.ReadUnitFPGA(65,out dummy);
 							rc = comm.ReadUnitFPGA(66,out value);
-							rc = comm.WriteUnitFPGA(66,value);
+							if(rc == 1) rc = comm.WriteUnitFPGA(66,value);
 							rc = comm.ReadUnitFPGA(66,out dummy);
 							rc = comm.ReadUnitFPGA(13,out value);
-							rc = comm.WriteUnitFPGA(13,value);
+							if(rc == 1) rc = comm.WriteUnitFPGA(13,value);
 							rc = comm.ReadUnitFPGA(13,out dummy);
 							rc = comm.ReadUnitFPGA(84,out value);
-							rc = comm.WriteUnitFPGA(84,value);
+							if(rc == 1) rc = comm.WriteUnitFPGA(84,value);
 							rc = comm.ReadUnitFPGA(84,out dummy);
 							rc = comm.ReadUnitFPGA(85,out value);
-							rc = comm.WriteUnitFPGA(85,value);
+							if(rc == 1) rc = comm.WriteUnitFPGA(85,value);
 							rc = comm.ReadUnitFPGA(85,out dummy);
 							rc = comm.ReadUnitFPGA(48,out value);
-							rc = comm.WriteUnitFPGA(48,value);
+							if(rc == 1) rc = comm.WriteUnitFPGA(48,value);
 							rc = comm.ReadUnitFPGA(48,out dummy);
 						}
 					} else {
