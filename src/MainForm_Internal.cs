@@ -508,6 +508,8 @@ namespace EltaBex
 					if (motoronoff == false)
 					{
 						motoronoff = true;
+						// ShowMotorDB replaces this when the SFD data is not valid.
+						lblMtType.Text = "Rotary";
 						ShowMotorDB();
 					}
 					lblStMotor.Visible = true;
@@ -518,8 +520,7 @@ namespace EltaBex
 					pnlRotary.Visible = true;
 					lblMtPartNum.Visible = true;
 					lblPartNum.Visible = true;
-					lblMtType.Text = "Rotary";
-					btnAddMotor.Visible = true;
+					btnAddMotor.Visible = lblMtType.Text == "Rotary";
 				}
 				else
 				{
@@ -985,7 +986,8 @@ namespace EltaBex
 			}
 
 			// An empty user recordset is at BOF, so the search is skipped and the motor is added
-			// directly. Search errors are ignored, and the result is then judged by EOF.
+			// directly. A search error is shown and nothing is added; otherwise the result is
+			// judged by EOF.
 			if (Ysrecordset.BOF == false)
 			{
 				try
@@ -993,8 +995,10 @@ namespace EltaBex
 					Ysrecordset.MoveFirst();
 					Ysrecordset.Find(Mquest, 0, ADODB.SearchDirectionEnum.adSearchForward, Ysrecordset.Bookmark);
 				}
-				catch{
-
+				catch (Exception exc)
+				{
+					MessageBox.Show(exc.Message);
+					return;
 				}
 
 				if (Ysrecordset.EOF == false)
