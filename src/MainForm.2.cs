@@ -108,11 +108,13 @@ namespace EltaBex
 						catch
 						{
 						}
+						CLCBU_key.Close();
 					}
 					else
 					{
 						firstTimeProgramUsed = true;
 					}
+					DMTECH_key.Close();
 				}
 				else
 				{

@@ -276,7 +276,9 @@ namespace EltaBex
                     catch
                     {
                     }
+                    sk1.Close();
                 }
+                sk2.Close();
             }
             sk3.Close();
         }
@@ -610,6 +612,8 @@ namespace EltaBex
             sk1.SetValue("Var8Online", cmbVar8.Text);
             sk1.SetValue("Var9Online", cmbVar9.Text);
             sk1.SetValue("Var10Online", cmbVar10.Text);
+            sk1.Close();
+            sk2.Close();
             sk3.Close();
         }
 
