@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Diagnostics;
 using System.Windows.Forms;
 using System.ComponentModel;
@@ -1022,11 +1023,9 @@ namespace EltaBex
 					// Get the FileVersion number for this file
 					string pSearch = "FileVersion ";
 					int tempIndex = nextLine.IndexOf(pSearch);
-					// Only the single character after "FileVersion " is read, so versions of 10 or
-					// more are cut to their first digit. If the tag is missing, IndexOf gives -1
-					// and the substring starts at the wrong place, or throws and leaves the
-					// version at 0.
-					tempVersion = Convert.ToInt32(nextLine.Substring(tempIndex + pSearch.Length, 1));
+					// The digits after "FileVersion " are read. If the tag is missing or no digit
+					// follows it, the conversion throws and leaves the version at 0.
+					tempVersion = Convert.ToInt32(Regex.Match(nextLine.Substring(tempIndex), "^" + pSearch + "(\\d+)").Groups[1].Value);
 				}
 				catch (Exception exc)
 				{
