@@ -503,6 +503,7 @@ namespace EltaBex
                 return;
             }
             resErr = commclcbu.GetVariableOnline("DInp3 (InhibitCCW)", out switchVal);
+            if (resErr == 0) return;
             if (resErr == SUCCESS)
             {
                 picInput3R.Visible = switchVal == 1;
