@@ -770,9 +770,14 @@ namespace EltaBex
         {
             WriteTabCmbbox(cmbModel);
 
+            // Each box is compared with, and restored to, its own text.
+            value_org = txtCommand.Text;
             WriteTabTxtbox(txtCommand);
+            value_org = txtKIP.Text;
             WriteTabTxtbox(txtKIP);
+            value_org = txtKVP.Text;
             WriteTabTxtbox(txtKVP);
+            value_org = txtI2TTrip.Text;
             WriteTabTxtbox(txtI2TTrip);
 
             ShowTabs(CurrentObject + 1);
