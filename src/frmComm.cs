@@ -459,6 +459,20 @@ namespace EltaBex
 
         private void frmComm_Load(object sender, EventArgs e)
         {
+            //Showing the last used IP Address/Port number, first, as SynqNet mode's probe below uses them
+            serverIP.Text = LastConnectedIP;
+            serverPort.Text = LastConnectedPort.ToString();
+            if (UseRemoteIP)
+            {
+                useIP.CheckState = CheckState.Checked;
+                serverIP.Enabled = true;
+            }
+            else
+            {
+                useIP.CheckState = CheckState.Unchecked;
+                serverIP.Enabled = false;
+
+            }
 
             switch (CommMode)
             {
@@ -503,21 +517,6 @@ namespace EltaBex
             if (cmbSynqNetNode.Items.Count > SynqNode)
                 cmbSynqNetNode.SelectedIndex = SynqNode;
             cmbSynqNetController.SelectedIndex = SynqController;
-
-            //Showing the last used IP Address/Port number
-            serverIP.Text = LastConnectedIP;
-            serverPort.Text = LastConnectedPort.ToString();
-            if (UseRemoteIP)
-            {
-                useIP.CheckState = CheckState.Checked;
-                serverIP.Enabled = true;
-            }
-            else
-            {
-                useIP.CheckState = CheckState.Unchecked;
-                serverIP.Enabled = false;
-
-            }
         }
 
         private void Find_Max_Num_SynqNet_Nodes()
@@ -859,7 +858,7 @@ namespace EltaBex
         /// <summary>
         /// Shared by both version radios, so one click can run it for the radio being unchecked and
         /// again for the one being checked. The version comes from rdiMpiVersion3 alone, not from
-        /// the sender.
+        /// the sender. The link is probed only in SynqNet mode.
         /// </summary>
         private void rdiMpiVersion3_CheckedChanged(object sender, System.EventArgs e)
         {
@@ -871,7 +870,8 @@ namespace EltaBex
             {
                 tmpSynqNetVersion = 4;
             }
-            checkSynqNetConnection();
+            if (rdiSynqNet.Checked)
+                checkSynqNetConnection();
         }
 
         private void serverPort_KeyPress(object sender, KeyPressEventArgs e)
