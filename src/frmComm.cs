@@ -569,13 +569,12 @@ namespace EltaBex
                 MessageBox.Show(this, "Please enter an IP address.");
                 return;
             }
-            if (serverPort.Text.Length == 0)
+            // The KeyPress filter keeps typed keys to digits, but a pasted text can be anything.
+            if (!int.TryParse(serverPort.Text, out tmpLastConnectedPort))
             {
                 MessageBox.Show(this, "Please enter a Port Number.");
                 return;
             }
-            // The KeyPress filter normally keeps this field to digits.
-            tmpLastConnectedPort = int.Parse(serverPort.Text.ToString());
 
             // Commit point. Only here do the working values become visible to the caller.
             Port = tmpPort;
@@ -636,13 +635,17 @@ namespace EltaBex
             int errorCode = 0;
             string errorMsg = "";
             
+            if (grpSynqNet.Enabled == true && useIP.Checked == true && !int.TryParse(serverPort.Text, out tmpLastConnectedPort))
+            {
+                MessageBox.Show(this, "Please enter a Port Number.");
+                return;
+            }
             try
             {
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
                 if (grpSynqNet.Enabled == true && useIP.Checked == true)
                 {
                     tmpLastConnectedIP = serverIP.Text.Trim();
-                    tmpLastConnectedPort = int.Parse(serverPort.Text.ToString());
                     if (tmpLastConnectedIP.Length != 0)
                     {
                         // If the IP is blank no call is made and retcode stays SUCCESS. The
@@ -739,12 +742,11 @@ namespace EltaBex
 
             if (useIP.Checked)
             {
-                if (serverPort.Text.Length == 0)
+                if (!int.TryParse(serverPort.Text, out port))
                 {
                     MessageBox.Show(this, "Please enter a Port Number.");
                     return;
                 }
-                port = int.Parse(serverPort.Text.ToString());
                 string tmpHostName = serverIP.Text.Trim();
                 if (tmpHostName.Length == 0)
                 {

@@ -47,6 +47,20 @@ namespace EltaBex.Tests
 					Assert.True(Find<RadioButton>(f, "rdiMpiVersion4").Checked && f.Visible);
 				});
 				Assert.Equal("No Connection", s.Dialogs.Texts.Last());
+
+				// A remote link's port box emptied, or pasted with what is not a number, is refused.
+				s.Dialogs.Work<frmComm>(() => s.Get<MenuItem>("mnuCommunication").PerformClick(), f =>
+				{
+					Find<RadioButton>(f, "rdiSynqNet").Checked = true;
+					Find<CheckBox>(f, "useIP").Checked = true;
+					Find<TextBox>(f, "serverPort").Text = "";
+					Click(f, "btnTest");
+					Find<TextBox>(f, "serverIP").Text = "localhost";
+					Find<TextBox>(f, "serverPort").Text = "80x";
+					Click(f, "btnOK");
+					Assert.True(f.Visible);
+				});
+				Assert.Equal(2, s.Dialogs.Texts.Count(t => t == "Please enter a Port Number."));
 			}
 		}
 
