@@ -890,8 +890,10 @@ namespace EltaBex
 
 		private void btnOK_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			// Any key released on the OK button submits, with no firstTime check.
-			btnOK_Click(sender, e);
+			// Only Return released on the OK button submits, since ProcessDialogKey swallows it.
+			if (e.KeyCode == Keys.Return) {
+				btnOK_Click(sender, e);
+			}
 		}
 
 		// ignore ENTER key while dialog is open

@@ -152,6 +152,13 @@ namespace EltaBex.Tests
 			using (Session s = new Session())
 			{
 				s.Select(s.Drive + @"\Status");
+				// Tabbing onto OK writes nothing and leaves the dialog open.
+				s.Dialogs.Work<frmVarEdit>(() => s.Get<Button>("btnVar1").PerformClick(), f =>
+				{
+					Find<TextBox>(f, "txtValue").Text = "9";
+					typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find<Button>(f, "btnOK"), new object[] { new KeyEventArgs(Keys.Tab) });
+					Assert.True(f.Visible);
+				});
 				ChangeKvi(s, "7.5");
 				s.Pump(() => s.Get<Label>("lblVar1").Text == "7.5 Hz");
 				// With SelSFDParam Drive, the SFD-selected KIP can be changed.
