@@ -596,6 +596,7 @@ namespace EltaBex
             this.txtIR.TabIndex = 11;
             this.txtIR.Text = "1.0";
             this.toolTip1.SetToolTip( this.txtIR, "Inertia Ratio value to be used for calculation of Velocity Loop Bandwidth" );
+            this.txtIR.Leave += new System.EventHandler( this.txtIR_Leave );
             //
             // groupBox1
             //
@@ -1641,6 +1642,20 @@ namespace EltaBex
         #endregion
 
         #region Kvp Events
+
+        /// <summary>
+        /// The presets, the slider and the bandwidth display parse the inertia ratio, so a text
+        /// that is not a number is refused and the box shows its starting 1.0 again.
+        /// </summary>
+        private void txtIR_Leave(object sender, System.EventArgs e)
+        {
+            double val;
+            if (!Double.TryParse(Helper.GetValueCurrentNumberDecimalSeparator(txtIR.Text), out val))
+            {
+                MessageBox.Show("Please enter a number in Inertia Ratio text box.");
+                txtIR.Text = "1.0";
+            }
+        }
 
         private void txtKvp_Leave(object sender, System.EventArgs e)
         {

@@ -74,6 +74,8 @@ namespace EltaBex.Tests
 				string[] gains = null;
 				s.Dialogs.Work<frmTuning>(() => Menu(s, "mnuTuningWiz"), f =>
 				{
+					// An inertia ratio that is not a number is refused, and the preset uses 1.0.
+					Type(f, "txtIR", "x");
 					Click(f, "btnMedium");
 					gains = new[] { "txtKvp", "txtKvi", "txtKpp", "txtARF0", "txtARF1" }.Select(n => Find<TextBox>(f, n).Text).ToArray();
 					// An emptied box is refused, and the wizard closes only once it is filled again.
@@ -81,6 +83,7 @@ namespace EltaBex.Tests
 				});
 				Assert.Equal(new[] { "0.0771", "5", "15", "194.32", "971.6" }, gains);
 				Assert.Contains("Please enter a number in Kvi text box.", s.Dialogs.Texts);
+				Assert.Contains("Please enter a number in Inertia Ratio text box.", s.Dialogs.Texts);
 				Assert.Equal("0.12", s.Get<TextBox>("txtKVI").Text);
 				// The main window's Drive Setup reads the drive again afterwards.
 				Assert.StartsWith("0.07711", s.Get<TextBox>("txtKVP").Text);
