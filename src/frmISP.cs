@@ -314,7 +314,8 @@ namespace EltaBex
 				string tmp = verLW.Substring(0,verLW.Length-1);
 				char c = tmp[0];
 				if (c<'0' || c>'9') tmp = tmp.Substring(1);
-				float ver = float.Parse(tmp);
+				// The drive reports the version with a dot, whatever the culture.
+				float ver = float.Parse(tmp, System.Globalization.CultureInfo.InvariantCulture);
 				// Versions below 3, or from 129 up to but not including 255, are refused.
 				if (ver<3 || (ver>=129 && ver<255))
 				{

@@ -313,11 +313,14 @@ namespace EltaBex.Tests
 				Assert.Contains("Version check failed. (28)", status);
 				Assert.Equal("Current VerLW: 105.10", version);
 			}
-			// A drive too old for updates: the dialog refuses and closes, and the program runs on.
+			// A drive too old for updates, also where the decimal separator is a comma: the dialog
+			// refuses and closes, and the program runs on.
 			using (Session s = new Session("Status.LogicVer=3\nStatus.VerLW=2.10"))
 			{
 				s.Select(s.Drive);
-				Menu(s, "mnuFlash");
+				System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+				System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+				try { Menu(s, "mnuFlash"); } finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
 				Assert.StartsWith("ERROR: The connected drive hardware is too old", s.Dialogs.Texts.Last());
 				Assert.True(s.Form.Visible);
 			}
